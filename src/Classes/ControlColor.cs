@@ -1,0 +1,11 @@
+namespace NortaTor.Classes
+{
+    /// <summary>
+    /// Whether a colour is for background or foreground.
+    /// </summary>
+    public enum ControlColor
+    {
+        Back,
+        Fore
+    }
+}

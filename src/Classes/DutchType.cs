@@ -1,0 +1,11 @@
+namespace NortaTor.Classes
+{
+    /// <summary>
+    /// Whether the tool dutches or bookmakes.
+    /// </summary>
+    public enum DutchType
+    {
+        Dutching,
+        Bookmaking
+    }
+}
