@@ -13,6 +13,7 @@ namespace NortaTor
         {
             try
             {
+                ExchangeUrl.ApplySetting();
                 // The protocol is set before the first form opens, so every request the app makes
                 // uses it.
                 AppData.SetSecProtocolType(SecProtocolType.ForBetFair);

@@ -6,6 +6,7 @@ namespace NortaTor.Classes
     public enum DutchType
     {
         Dutching,
-        Bookmaking
+        Bookmaking,
+        Back = Dutching, Backing = Dutching, BackBook = Dutching
     }
 }

@@ -255,7 +255,7 @@ namespace NortaTor.Classes
                 if (idxKvote >= 0 && idxKvote < kvote.Count)
                 {
                     retVal.Add(kvote[idxKvote]);
-                    idxKvote = (order == Order.INCREASE ? ++idxKvote : --idxKvote);
+                    idxKvote = (order == Order.Ascending ? ++idxKvote : --idxKvote);
                 }
                 else
                 {

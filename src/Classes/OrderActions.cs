@@ -37,7 +37,7 @@ namespace NortaTor.Classes
                     CustomerOrderRef = COR_oznaka != null ? CustOrdRef.GenerisiStavku(COR_oznaka) : null,
                     LimitOrder = new LimitOrder
                     {
-                        PersistenceType = keepTheBet ? PersistenceType.PERSIST_Value : PersistenceType.LAPSE_Value,
+                        PersistenceType = keepTheBet ? PersistenceType.PERSIST : PersistenceType.LAPSE,
                         Price = Math.Round(Currencies.IsSmallStake(size) ? side.IsBack() ? 1000 : 1.01 : price, 2),
                         Size = Math.Round(Math.Max(size, sizeMin), 2)
                     }
@@ -86,7 +86,7 @@ namespace NortaTor.Classes
                     // ReplaceOrder returns.
                     if (!Currencies.IsSmallStake(size))
                     {
-                        CancelAlll.UFCs.Add(betId, marketId, CorrectTime.Now, 0);
+                        F.CancelAlll.UFCs.Add(betId, marketId, CorrectTime.Now, 0);
                     }
 
                     // CancelIN runs first for every placed bet; the small-stake reduction happens
@@ -117,7 +117,7 @@ namespace NortaTor.Classes
                             {
                                 string newBetId = repReplace.InstructionReports.Select(it => it.PlaceInstructionReport.BetId).FirstOrDefault();
 
-                                CancelAlll.UFCs.Add(newBetId, marketId, CorrectTime.Now, 0);
+                                F.CancelAlll.UFCs.Add(newBetId, marketId, CorrectTime.Now, 0);
                                 UBetsInCDown.CancelIN(newBetId, instPlace.CustomerOrderRef);
                             }
                             else

@@ -174,7 +174,7 @@ namespace NortaTor.Classes
                             inst.LimitOrder.PersistenceType == PersistenceType.PERSIST,
                             CorrectTime.Now,
                             inst.CustomerOrderRef,
-                            action: CDownAction.Place);
+                            cdAction: CDownAction.Place);
                         frmMain.CreateUBetInCountdownDelayed(cdForm);
                     }
                 }
@@ -194,7 +194,7 @@ namespace NortaTor.Classes
                     await UBetsInCDown.CancelIN(marketId, placeInsRepSuccess);  //brisi countdown opkladu koje su uspele da se postave.
                 }
 
-                if (repPlace != null && repPlace.ErrorCode == Err.OK && repPlace.Status == ExecutionReportStatus.SUCCESS)
+                if (repPlace != null && repPlace.ErrorCode == ExecutionReportErrorCode.OK && repPlace.Status == ExecutionReportStatus.SUCCESS)
                 {
                     int iPlaceBetForm; //za brisanje formi sa opkladama koje su uspele da se postave
                     // Iterates backwards, assuming Close removes the form from this list; a

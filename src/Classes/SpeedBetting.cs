@@ -1,4 +1,3 @@
-using BV.LogUtils;
 using NortaTor.Classes.TO;
 using NortaTor.Controls;
 using NortaTor.Forms;
@@ -284,7 +283,7 @@ namespace NortaTor.Classes
             int increment = IncrementStr2Num();
             if (side == Side.LAY)
                 increment = -increment;
-            double price = Kvota.IndeksKvote(side == Side.BACK ? queryExchangePrices.AvailableToBack[0].Price : queryExchangePrices.AvailableToLay[0].Price);
+            int price = Kvota.IndeksKvote(side == Side.BACK ? queryExchangePrices.AvailableToBack[0].Price : queryExchangePrices.AvailableToLay[0].Price);
             return Kvota.KvotaIndeksa(price + increment);
         }
     }

@@ -405,7 +405,7 @@ namespace NortaTor.Classes
             catch (Exception e) { Logger.AddToLog(e); }
         }
 
-        public static void GoToOurWebsite(string page, string mail)
+        public static void GoToOurWebsite(string page, string mail = null)
         {
             // The address is escaped so characters such as "+" or "@" survive as a query value.
             mail = string.IsNullOrEmpty(mail) ? "" : "?mail=" + Uri.EscapeDataString(mail.Trim());

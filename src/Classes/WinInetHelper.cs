@@ -1,4 +1,3 @@
-using BV.AsyncRpc;
 using System.Runtime.InteropServices;
 
 namespace NortaTor.Classes {

@@ -2,8 +2,6 @@ using NortaTor.Classes;
 using NortaTor.Controls.BettingTools;
 using NortaTor.F.Data;
 using NortaTor.F.Outcome;
-using NortaTor.F.UI;
-using NortaTor.F.UIT.Infrastructure;
 using NortaTor.Forms;
 using System;
 using System.Collections.Generic;
@@ -745,7 +743,7 @@ namespace NortaTor.Controls
                 // U slucaju da smo kliknuli na back ili lay za celu kolonu (iznad 1000 i ispod 1.01 drugim recma), otkazi ponudu.
                 if (rezCancel == ClickOnCancelResult.WholeSideBack || rezCancel == ClickOnCancelResult.WholeSideLay)
                 {
-                    await CancelUnmatcheds(rezCancel == ClickOnCancelResult.WholeSideBack ? TO.Side.Back : TO.Side.Lay);
+                    await CancelUnmatcheds(rezCancel == ClickOnCancelResult.WholeSideBack ? TO.Side.BACK : TO.Side.LAY);
                 }
             }
         }

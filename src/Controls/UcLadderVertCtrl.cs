@@ -16,7 +16,6 @@ namespace NortaTor.Controls
     using NortaTor.F.Outcome;
     using NortaTor.Forms;
     using NortaTor.Properties;
-    using BetType = NortaTor.Classes.BettingTools.BetType;
 
     public partial class UcLadderVertCtrl : UcLadderCtrl
     {
@@ -558,7 +557,7 @@ namespace NortaTor.Controls
             {
                 if (rezCancel == ClickOnCancelResult.WholeSideBack || rezCancel == ClickOnCancelResult.WholeSideLay)
                 {
-                    await this.CancelUnmatcheds(rezCancel == ClickOnCancelResult.WholeSideBack ? (Side?)Side.Back : (Side?)Side.Lay);
+                    await this.CancelUnmatcheds(rezCancel == ClickOnCancelResult.WholeSideBack ? (Side?)Side.BACK : (Side?)Side.LAY);
                 }
             }
 		}
@@ -579,7 +578,7 @@ namespace NortaTor.Controls
             if (exReport != null)
             {
                 // The wallet is refreshed only when the whole cancel report succeeds.
-                if (exReport.Status != ExecutionReportStatus.SUCCESS || exReport.ErrorCode != ExecutionReportErrorCode.NO_ERROR)
+                if (exReport.Status != ExecutionReportStatus.SUCCESS || exReport.ErrorCode != ExecutionReportErrorCode.OK)
                 {
                     Logger.AddToLog("Order is not canceled. Error: " + exReport.ErrorCode, LoggerMsgType.UserMsg);
                 }
@@ -592,7 +591,7 @@ namespace NortaTor.Controls
                 // they do not act on a bet that no longer exists.
                 foreach (CancelInstructionReport s in exReport.InstructionReports)
                 {
-                    if (s.ErrorCode == CancelInstructionReportErrorCode.NO_ERROR)
+                    if (s.ErrorCode == InstructionReportErrorCode.OK)
                     {
                         // Betfair je njega odjavio, ukloni podatke
                         var dripFeed = NortaTor.Classes.BettingTools.DripFeed.DripFeedForBetId(this.MarketId, s.Instruction.BetId);

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using NortaTor.Classes;
 using NortaTor.Classes.TO;
-using NortaTor.F.Common;
 using NortaTor.F.Data;
 using NortaTor.F.Outcome;
 using NortaTor.F.RunSel;

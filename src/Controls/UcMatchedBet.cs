@@ -240,7 +240,7 @@ namespace NortaTor.Controls
             set
             {
                 side = value;
-                this.BackColor = value == Side.Back ? BetColor.Back : BetColor.Lay;
+                this.BackColor = value == Side.BACK ? BetColor.Back : BetColor.Lay;
             }
         }
 

@@ -200,7 +200,7 @@ namespace NortaTor.Controls
             int row = 0;
             // With MatchedTop the rows run from highest price down, otherwise from largest stake
             // down.
-            foreach (var bet in (UserSettings.AllBetsSort == AllBetsSort.MatchedTop) 
+            foreach (var bet in (UserSettings.AllBetsSort == AllBetsSort.Price) 
                 ? mBets.OrderByDescending(it => it.Price)
                 : mBets.OrderByDescending(it => it.Size) )
             {

@@ -507,7 +507,7 @@ namespace NortaTor.Controls
 
                         // The new order is placed only when the cancel fully succeeded, so the old
                         // and new orders never both stay open.
-                        if (cancelRep.ErrorCode == CancelExecutionReportErrorCode.NO_ERROR && cancelRep.Status == CancelExecutionReportStatus.SUCCESS)
+                        if (cancelRep.ErrorCode == ExecutionReportErrorCode.OK && cancelRep.Status == ExecutionReportStatus.SUCCESS)
                         {
                             PlaceInstruction placeInst = new PlaceInstruction
                             {
@@ -584,7 +584,7 @@ namespace NortaTor.Controls
                 keepTheBet,
                 CorrectTime.Now,
                 CustomerOrderRef,
-                customerStrategyRef: default,
+                profit: default,
                 cdAction));
             Visible = false;
         }
@@ -640,7 +640,7 @@ namespace NortaTor.Controls
         public void CancelBetASAP(bool cancel = true)
         {
             UnmatchedBetForCDown ubc = new UnmatchedBetForCDown(BetId, side, Stake, Price, RunId, lblRunnerName.Text,
-                MarketId, keepTheBet, PlacedDate, UBet.CustomerOrderRef, customerStrategyRef: default,CDownAction.Place);
+                MarketId, keepTheBet, PlacedDate, UBet.CustomerOrderRef, profit: default,CDownAction.Place);
             UBetsInCDown.Add(ubc);
             UBetsInCDown.SetCancelASAP(ubc, cancel);
             countDowner.SetCancelChecked(cancel);

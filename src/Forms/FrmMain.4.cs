@@ -1,14 +1,11 @@
 using NortaTor.Classes;
 using NortaTor.Classes.MarketNavigation;
-using NortaTor.Classes.MuchDone;
 using NortaTor.Classes.TO;
 using NortaTor.Controls;
 using NortaTor.F;
 using NortaTor.F.Radar;
 using NortaTor.F.RunSel;
-using NortaTor.F.MarketInfo;
 using NortaTor.F.Data;
-using NortaTor.F.Home;
 using NortaTor.F.DutchBook;
 using NortaTor.Properties;
 using System;
@@ -142,7 +139,7 @@ namespace NortaTor.Forms
 
             foreach (IRunnerCtrl irc in RunnerControls) { irc.AdjustControl(smalls); }
 
-            if (PrikazMarketa == PrikazMarketa.A)
+            if (PrikazMarketa == PrikazMarketa.Grid)
             {
                pnlRunners.Controls[0].Controls.OfType<IAdjustableCtrlSize>().ToList()
                              .ForEach(it => it.AdjustControl(smalls));
@@ -213,16 +210,5 @@ namespace NortaTor.Forms
       /// </summary>
       void BtnsDutchAll_MouseDown(object sender, MouseEventArgs e) { btnsDutchAll.BorderStyle = Border3DStyle.Sunken; }
       void BtnsDutchAll_MouseUp(object sender, MouseEventArgs e) { btnsDutchAll.BorderStyle = Border3DStyle.Raised; }
-
-      protected override void Dispose( bool disposing )
-      {
-         // Components are disposed only on an explicit Dispose call, never from the finalizer
-         // path.
-         if (disposing && components != null)
-         {
-            components?.Dispose();
-         }
-         base.Dispose(disposing);
-      }
    }
 }

@@ -1,11 +1,10 @@
-using BV.DotNetSAL;
 using NortaTor.Classes;
 using NortaTor.Classes.BettingTools;
+using TO = NortaTor.Classes.TO;
+using BettingTools = NortaTor.Classes.BettingTools;
 using NortaTor.Controls;
 using NortaTor.F;
-using NortaTor.F.CurrentBets;
 using NortaTor.F.Data;
-using NortaTor.F.SpeedBetting;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -18,9 +17,7 @@ using System.Windows.Forms;
 using NortaTor.Classes.TO;
 using NortaTor.F.DutchBook;
 using NortaTor.F.FSuspended;
-using NortaTor.F.ListMenuBrowser;
 using NortaTor.F.PracticeMode;
-using BV.Common.Serialization;
 using NortaTor.F.RunSel;
 
 namespace NortaTor.Forms
@@ -143,7 +140,7 @@ namespace NortaTor.Forms
         }
         private async void LblWallet_Click(object sender, EventArgs e)
         {
-            if (lblWalletUK.ContentState == ImageTextLabel.State.Image)
+            if (lblWalletUK.ContentState == ContentState.Shown)
             {
                 // Shows a loading image while the balance is fetched, then returns to text.
                 lblWalletUK.ImageIndex = 0;

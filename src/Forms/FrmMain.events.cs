@@ -1,20 +1,15 @@
-using BV.Common.Serialization;
-using BV.DotNetSAL;
-using CheckBoxComboBox;
 using DtmfDetection;
 using NortaTor.Classes;
 using NortaTor.Classes.BettingTools;
+using TO = NortaTor.Classes.TO;
 using NortaTor.Controls;
 using NortaTor.Controls.BettingTools;
 using NortaTor.F;
-using NortaTor.F.CurrentBets;
 using NortaTor.F.Data;
 using NortaTor.F.DutchBook;
 using NortaTor.F.FSuspended;
 using NortaTor.F.GameStatus;
 using NortaTor.F.GameStatus.Stats;
-using NortaTor.F.ListMenuBrowser;
-using NortaTor.F.MarketContracts;
 using NortaTor.F.PracticeMode;
 using NortaTor.F.RunSel;
 using NortaTor.Forms;
@@ -323,7 +318,7 @@ namespace NortaTor.Forms
         {
             if (JsonMenu != null)
             {
-                await JsonMenu.GetMenuAsync(refresh: true);
+                await JsonMenu.GetMenuAsync(displayTopLevelNodes: true);
             }
             else
             {

@@ -41,7 +41,7 @@ namespace NortaTor.Classes.BettingTools
             timer.Tick += Timer_Tick;
             timer.Interval = DfData.MilliSecsBetween();
             dripFeeds.Add(this);
-            // Shared by all drip feeds: only EXECUTED orders matched after this moment restart
+            // Shared by all drip feeds: only EXECUTION_COMPLETE orders matched after this moment restart
             // timers, so creating a new feed moves it back five seconds for every feed.
             poslednjaObrada = CorrectTime.Now.AddSeconds(-5);  // Ovde se početna vrednost postavlja da bi prve iteracije na Tick mogle da se izvrše
 
@@ -165,7 +165,7 @@ namespace NortaTor.Classes.BettingTools
                 if (it2 != null) it2.UnmatchedBetId = it.BetId;
             }
 
-            List<CurrentOrderSummary> potrebnidf = marketOrders.Where(it => it.Status == OrderStatus.EXECUTED && it.MatchedDate.ToLocalTime() > poslednjaObrada && CustOrdRef.SadrziOznaku(it.CustomerOrderRef, COR_oznaka)).ToList();
+            List<CurrentOrderSummary> potrebnidf = marketOrders.Where(it => it.Status == OrderStatus.EXECUTION_COMPLETE && it.MatchedDate.ToLocalTime() > poslednjaObrada && CustOrdRef.SadrziOznaku(it.CustomerOrderRef, COR_oznaka)).ToList();
 
             if ( ucDF.ToolEnabled && potrebnidf.Count() > 0 )
             {

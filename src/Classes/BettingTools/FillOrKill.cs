@@ -53,7 +53,7 @@ namespace NortaTor.Classes.BettingTools
             CancelExecutionReport result = await Task.Run(() => BfDataSupplier.AsyncClient.CancelOrder(order.MarketId, instruction, null));
             if (result != null)
             {
-                if (result.ErrorCode == CancelExecutionReportErrorCode.OK && result.Status == CancelExecutionReportStatus.SUCCESS)
+                if (result.ErrorCode == ExecutionReportErrorCode.OK && result.Status == ExecutionReportStatus.SUCCESS)
                 {
                     frmMain.RefreshWalletReq();
                 }

@@ -340,7 +340,7 @@ namespace NortaTor.Classes.BettingTools
 
                         if (UserSettings.PracticeMode)
                         {
-                            CurrentOrderSummary orjOrder = PracticeMode.PracticeOrders.Orders.FirstOrDefault(it => it.BetId == cos.BetId);
+                            CurrentOrderSummary orjOrder = F.PracticeMode.PracticeOrders.Orders.FirstOrDefault(it => it.BetId == cos.BetId);
                             // In practice mode the size is taken from the simulated order with the
                             // same bet id.
                             stopLoss.Size = orjOrder.PriceSize.Size;

@@ -6,7 +6,6 @@ using NortaTor.Classes.TO;
 using NortaTor.Controls.BettingTools;
 using NortaTor.F.COR;
 using NortaTor.Forms;
-using Extensions = NortaTor.F.Data.Extensions;
 
 namespace NortaTor.Classes.BettingTools
 {
@@ -217,12 +216,12 @@ namespace NortaTor.Classes.BettingTools
                             //matchuje se automatski kada je skroz manji size
                             if (curOrd.SizeMatched > 0)
                             {
-                                var to = new TickOffset(ucTo.DataUc, curOrd.MarketId, curOrd.RunId, curOrd);
+                                var to = new TickOffset((DataUcTickOffset)ucTo.DataUc, curOrd.MarketId, curOrd.RunId, curOrd);
                                 Logger.OutputEventTime("akt 1");
                                 to.Aktiviraj(curOrd.SizeMatched);
                             }
 
-                            new TickOffset(ucTo.DataUc, curOrd.MarketId, curOrd.RunId, curOrd);
+                            new TickOffset((DataUcTickOffset)ucTo.DataUc, curOrd.MarketId, curOrd.RunId, curOrd);
                         }
                     }
                 }
@@ -238,7 +237,7 @@ namespace NortaTor.Classes.BettingTools
                 {
                     if (ucTo.IsSelectedRunner(curOrd.RunId))
                     {
-                        var to = new TickOffset(ucTo.DataUc, curOrd.MarketId, curOrd.RunId, curOrd);
+                        var to = new TickOffset((DataUcTickOffset)ucTo.DataUc, curOrd.MarketId, curOrd.RunId, curOrd);
                         Logger.OutputEventTime("akt 2");
                         to.Aktiviraj(curOrd.SizeMatched);
                     }

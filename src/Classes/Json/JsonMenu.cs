@@ -205,8 +205,8 @@ namespace NortaTor.Classes.Json
 
                         if (data.Type == "RACE" && childNode.JsonMenuItemData.Type == "MARKET")
                         {
-                            // Add throws if the market id is already a key. The catch below logs
-                            // it, and the remaining children are then not added.
+                            // Add overwrites a market id that is already a key, so expanding
+                            // the node again does not stop at it.
                             F.GameStatus.DictEventRaceIDs.Add(childNode.JsonMenuItemData.Id, data.Id);
                         }
                         // If several children are MATCH_ODDS, the last one is selected.

@@ -83,8 +83,8 @@ namespace NortaTor.Controls.BettingTools
                     ToolEnabled = ToolEnabled,
                     LastTimeEnabledChanged = LastTimeEnabledChanged,
                     SelectedRunId = SelectedRunner?.RunId,
-                    Side = rbBack.Checked ? Side.Back : Side.Lay,
-                    DripFeedPrice = rbPriceBestAvailable.Checked ? ToolDripFeedPrice.BestAvailable : ToolDripFeedPrice.LastTradedPrice,
+                    Side = rbBack.Checked ? Side.BACK : Side.LAY,
+                    DripFeedPrice = rbPriceBestAvailable.Checked ? ToolDripFeedPrice.BestAvailable : ToolDripFeedPrice.LastTraded,
                     StakeTotal = (double)numStakeTotal.Value,
                     StakeDrip = (double)numStakeDrip.Value,
                     SecsBetween = (int)numSecsBetween.Value

@@ -164,10 +164,10 @@ namespace NortaTor.F.Data
         // ---- POMOĆNE METODE
 
         static IEnumerable<IFrmRunnerFloat> FloatMarketForms(string mid) =>
-            LadderRunnerFloatForms.FormsForMarket(mid).Union(GridRunnerFloatForms.GetMarketForms(mid));
+            LadderRunnerFloatForms.FormsForMarket(mid).Union<IFrmRunnerFloat>(GridRunnerFloatForms.GetMarketForms(mid));
 
         static IEnumerable<IFrmRunnerFloat> AllFloatForms() =>
-            LadderRunnerFloatForms.Forms.Union(GridRunnerFloatForms.Forms);
+            LadderRunnerFloatForms.Forms.Union<IFrmRunnerFloat>(GridRunnerFloatForms.Forms);
 
 
         // ---- ODVOJENI EVENT HANDLERI

@@ -173,7 +173,7 @@ namespace NortaTor.F.Data
             {
                 var emii = recnik[marketID];
                 // Any type other than Dutching is stored as bookmaking data.
-                if (dpd.DutchType == BettingType.Dutching)
+                if (dpd.DutchType == DutchType.Dutching)
                     emii.DutchingPanelData = dpd;
                 else
                     emii.BookmakingPanelData = dpd;

@@ -1,12 +1,10 @@
 using NortaTor.F.Data;
-using NortaTor.BL;
 using NortaTor.Classes;
 using NortaTor.Classes.TO;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using NortaTor.Data;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

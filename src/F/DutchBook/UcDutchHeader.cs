@@ -16,6 +16,7 @@ namespace NortaTor.F.DutchBook
         public UcDutchHeader()
         {
             InitializeComponent();
+            OptionChanged += (s, e) => Calc();
         }
 
         private void UcDutchHeader_Load(object sender, EventArgs e)

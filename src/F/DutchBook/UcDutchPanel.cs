@@ -26,6 +26,7 @@ namespace NortaTor.F.DutchBook
             if (ucDutchRunner==null)
             {
                 Controls.Add(ucDutchRunner =new UcDutchRunner(mcat, runDesc));
+                ucDutchRunner.SelectedChanged += (s, e) => UcDutchHeader.Instance?.UcDutchRunner_SelectedChanged(s, e);
                 // Bring the new row to the front so docked rows stack in the order they were
                 // added.
                 ucDutchRunner.BringToFront();

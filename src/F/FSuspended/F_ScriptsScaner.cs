@@ -9,15 +9,7 @@ using System.Threading;
 using Timer = System.Windows.Forms.Timer;
 
 using NortaTor.Classes;
-using NortaTor.Classes.Enums;
-using NortaTor.Classes.Serialization;
-using NortaTor.Classes.Serialization.F_Data;
-using NortaTor.Classes.ServiceData;
-using NortaTor.GUI;
-using NortaTor.S.BfExchange;
 using NortaTor.F.Data;
-using NortaTor.Classes.Constants;
-using P_Trading_2;
 
 namespace NortaTor.F.FSuspended
 {

@@ -1,5 +1,4 @@
 using NortaTor.Classes;
-using NortaTor.FOpticodds;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -221,7 +221,7 @@ namespace NortaTor.F.ProjTotalMatched
             var result = Utils.Set("MATCH_ODDS");
             if (overUndersNeeded)
             {
-                foreach (string s in MarketNavigation.MarketTypesGrouping.GetMarketTypeGroup("OVER UNDER").SubTypes)
+                foreach (string s in Classes.MarketNavigation.MarketTypesGrouping.GetMarketTypeGroup("OVER UNDER").SubTypes)
                     result.Add(s);
             }
             return result;

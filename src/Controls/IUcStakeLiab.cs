@@ -1,0 +1,14 @@
+using NortaTor.Classes;
+using System;
+
+namespace NortaTor.Controls
+{
+    /// <summary>
+    /// A stake/liability toggle.
+    /// </summary>
+    public interface IUcStakeLiab
+    {
+        StakeLiability Value { get; set; }
+        event EventHandler StakeLiabValueChanged;
+    }
+}
