@@ -88,7 +88,7 @@ namespace NortaTor.Controls
 			set
 			{
 				this.SuspendLayout();
-				ContentShow = value;
+				ContentShow = value ?? "";
 				PostaviSirinuKontrole();
 				this.ResumeLayout();
 				Refresh();

@@ -205,6 +205,13 @@ namespace NortaTor.Forms
         private void FrmMain_Load(object sender, EventArgs e)
         {
             Directory.CreateDirectory(AppData.FolderPath);
+            // The countries list ships beside the program; LookupTables reads it from the app folder.
+            string countries = Path.Combine(AppData.FolderPath, "LookupTables", "countries.txt");
+            if (!File.Exists(countries))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(countries));
+                File.Copy(Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "LookupTables", "countries.txt"), countries);
+            }
 
             API.LblIspis = lblApi;
             API.MainForm = this;

@@ -43,7 +43,7 @@ namespace Exchange
                 case "/exchange/betting/rest/v1/en/navigation/menu.json": return Menu(token);
                 case "/inplayservice/v1/eventTimeline": return Json(Timeline(eventId));
                 case "/quickjscript/events_lib.js": return Text(200, "application/javascript", LiveVideo());
-                case "/LoadRunnerInfoChartAction/": return new Reply { Type = "image/png", Body = BlankPng };
+                case "/LoadRunnerInfoChartAction": case "/LoadRunnerInfoChartAction/": return new Reply { Type = "image/png", Body = BlankPng };
                 // The vendor's licence server: it knows no subscription and refuses every report.
                 case "/php/mail_to_user_data.php": return Json(new JObject { ["subs"] = new JArray() });
                 case "/php/app_subs_history_length.php": return Json(new JObject { ["len"] = "0" });

@@ -50,31 +50,28 @@ namespace Exchange
                     return Envelope(id, new JObject { ["code"] = -32601, ["message"] = "Method not found" });
                 return Envelope(id, null, result);
             }
-            catch (ApiError e)
+            catch (ApiError e) { return Fault(id, exName, e.Code, e.Message); }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is ArgumentException
+                || e is NullReferenceException || e is OverflowException)
             {
-                return Envelope(id, new JObject
-                {
-                    ["code"] = -32099, ["message"] = e.Code,
-                    ["data"] = new JObject
-                    {
-                        ["exceptionname"] = exName,
-                        [exName] = new JObject { ["errorCode"] = e.Code, ["errorDetails"] = e.Message, ["requestUUID"] = Guid.NewGuid().ToString() }
-                    }
-                });
+                return Fault(id, exName, "INVALID_INPUT_DATA", e.Message);
             }
-            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is ArgumentException || e is NullReferenceException)
+            catch (Exception e)
             {
-                return Envelope(id, new JObject
-                {
-                    ["code"] = -32099, ["message"] = "INVALID_INPUT_DATA",
-                    ["data"] = new JObject
-                    {
-                        ["exceptionname"] = exName,
-                        [exName] = new JObject { ["errorCode"] = "INVALID_INPUT_DATA", ["errorDetails"] = e.Message, ["requestUUID"] = Guid.NewGuid().ToString() }
-                    }
-                });
+                Console.Error.WriteLine(e);
+                return Fault(id, exName, "UNEXPECTED_ERROR", e.Message);
             }
         }
+
+        static JObject Fault(JToken id, string exName, string code, string details) => Envelope(id, new JObject
+        {
+            ["code"] = -32099, ["message"] = code,
+            ["data"] = new JObject
+            {
+                ["exceptionname"] = exName,
+                [exName] = new JObject { ["errorCode"] = code, ["errorDetails"] = details, ["requestUUID"] = Guid.NewGuid().ToString() }
+            }
+        });
 
         /// <summary>The account behind the X-Authentication token, else the exchange's session errors.</summary>
         public Account SessionAccount(string token)

@@ -1,0 +1,84 @@
+using System.Linq;
+using System.Windows.Forms;
+using BV.Settings;
+using NortaTor.Classes;
+using NortaTor.Controls;
+using Xunit;
+
+namespace NortaTor.Tests
+{
+    /// <summary>Jobs 1-5 and 57: start, log in, wrong password, licence check, log out, login settings.</summary>
+    public class LoginTests
+    {
+        [Fact]
+        public void Start_ShowsTheLoginView()
+        {
+            var frm = App.Start();
+            Ui.Run(() =>
+            {
+                if (frm.FrmMainPrikaz != FrmMainPrikazEnum.Login) return;
+                Assert.True(frm.PnlLogin.Visible);
+                Assert.False(App.Ctl<Panel>("pnlMain").Visible);
+                Assert.NotNull(AppData.ApiEndpoint);
+            });
+        }
+
+        [Fact]
+        public void LogIn_ShowsLicenceMessageThenUserBalanceAndMenu()
+        {
+            App.Start();
+            if (Ui.Run(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard)) App.LogOut();
+
+            string[] boxes = App.LogIn("trader1", "pass1");
+
+            // The licence check stays in force: the stand-in's vendor site knows no subscription.
+            Assert.Contains(boxes, b => b.Contains("register your email"));
+            Ui.Run(() =>
+            {
+                Assert.Equal(FrmMainPrikazEnum.Standard, App.Main.FrmMainPrikaz);
+                Assert.Equal("trader1", App.Ctl<UcHideableLabel>("lblHeaderUsername").Text);
+                Assert.Equal("LOGOUT", App.Ctl<Label>("lblLogInOut").Text);
+                var sports = App.Ctl<TreeView>("tvMain").Nodes.Cast<TreeNode>().Select(n => n.Text).ToList();
+                Assert.Contains("Soccer", sports);
+                Assert.Contains("Horse Racing", sports);
+            });
+            Ui.WaitUntil(() => App.Ctl<UcHideableLabel>("lblWalletUK").Text.Contains("1000"), "the wallet balance");
+        }
+
+        [Fact]
+        public void LogIn_WithWrongPassword_ShowsTheExchangesErrorAndStaysInLoginView()
+        {
+            App.Start();
+            if (Ui.Run(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard)) App.LogOut();
+
+            string[] boxes = App.LogIn("trader1", "wrong");
+
+            Assert.Single(boxes);
+            Assert.Contains(Utils.Poruka("INVALID_USERNAME_OR_PASSWORD"), boxes[0]);
+            Assert.Equal(FrmMainPrikazEnum.Login, Ui.Run(() => App.Main.FrmMainPrikaz));
+        }
+
+        [Fact]
+        public void LogOut_ReturnsToLoginViewAndKeepsTheLoginSettings()
+        {
+            App.Start();
+            if (Ui.Run(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard)) App.LogOut();
+            Ui.Run(() => App.Main.PnlLogin.ChkRememberUserChecked = true);
+            App.LogIn("trader1", "pass1");
+
+            App.LogOut();
+
+            Ui.Run(() =>
+            {
+                Assert.Equal(FrmMainPrikazEnum.Login, App.Main.FrmMainPrikaz);
+                Assert.Null(AppData.SessionToken);
+                Assert.Empty(App.Ctl<TreeView>("tvMain").Nodes);
+                // What the next start reads back into the login panel.
+                var pnl = new UcPanelLogin();
+                SettingsHandler.LoadSettings(pnl, new ProgramSettings { FilePath = AppData.FolderPath });
+                Assert.Equal("trader1", pnl.TxtUserNameText);
+                Assert.Equal("trader1@example.com", pnl.TxtEmailText);
+            });
+        }
+    }
+}
