@@ -80,5 +80,33 @@ namespace NortaTor.Tests
                 Assert.Equal("trader1@example.com", pnl.TxtEmailText);
             });
         }
+
+        [Fact]
+        public void Exit_AsksFirstThenSavesSettingsAndEndsTheSession()
+        {
+            App.EnsureLoggedIn();
+            var closing = typeof(Forms.FrmMain).GetMethod("FrmMain_FormClosing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var no = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Ui.Post(() => closing.Invoke(App.Main, new object[] { App.Main, no }));
+            Ui.WaitUntil(() => Ui.CloseMessageBox(DialogResult.No) != null, "the exit question");
+            Ui.WaitUntil(() => no.Cancel, "the exit to be cancelled");
+            Assert.NotNull(AppData.SessionToken);
+
+            Ui.Run(() => App.Main.ScMainSplitterDistance = 400);
+            var yes = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Ui.Post(() => closing.Invoke(App.Main, new object[] { App.Main, yes }));
+            Ui.WaitUntil(() => Ui.CloseMessageBox(DialogResult.Yes) != null, "the exit question");
+            Ui.WaitUntil(() => AppData.SessionToken == null, "the session to end");
+            Assert.False(yes.Cancel);
+            var ps = new ProgramSettings { FilePath = AppData.FolderPath, User = "trader1" };
+            Assert.Equal(400, ps.GetInt(Props.ScMainSplitterDistance, 0));
+
+            // The window stays for the other tests: back to the Login view with the clock running, as after a start.
+            Ui.Run(() =>
+            {
+                App.Main.FrmMainPrikaz = FrmMainPrikazEnum.Login;
+                App.Ctl<Timer>("timer").Start();
+            });
+        }
     }
 }
