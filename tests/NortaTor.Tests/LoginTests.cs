@@ -59,6 +59,30 @@ namespace NortaTor.Tests
         }
 
         [Fact]
+        public void LogIn_ThroughTheExchangesPage_CtrlBSwitchesMethodAndClosingThePageCancels()
+        {
+            App.Start();
+            if (Ui.Run(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard)) App.LogOut();
+            var keyDown = typeof(Forms.FrmMain).GetMethod("FrmMain_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Ui.Run(() =>
+            {
+                App.Main.PnlLogin.ChkLogInBuiltInChecked = true;
+                keyDown.Invoke(App.Main, new object[] { App.Main, new KeyEventArgs(Keys.Control | Keys.B) });
+                Assert.True(App.Main.PnlLogin.ChkLogInBrowserChecked);
+            });
+
+            Ui.Post(() => App.Get<Button>(App.Main.PnlLogin, "btnLogIn").PerformClick());
+            Form page = null;
+            Ui.WaitUntil(() => (page = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Controls.OfType<WebBrowser>().Any())) != null, "the login page");
+            Ui.Run(() => page.Close());
+
+            Ui.WaitUntil(() => App.Main.PnlLogin.Enabled, "the login to end");
+            Assert.Equal(FrmMainPrikazEnum.Login, Ui.Run(() => App.Main.FrmMainPrikaz));
+            Assert.Null(AppData.SessionToken);
+            Ui.Run(() => App.Main.PnlLogin.ChkLogInBuiltInChecked = true);
+        }
+
+        [Fact]
         public void LogOut_ReturnsToLoginViewAndKeepsTheLoginSettings()
         {
             App.Start();
