@@ -146,19 +146,22 @@ namespace Exchange
 
         static HashSet<string> Set(JToken t) => t == null ? null : new HashSet<string>(t.Select(x => (string)x));
 
+        /// <summary>A set of a MarketFilter: an empty one restricts nothing, as the exchange takes it.</summary>
+        static HashSet<string> FilterSet(JToken t) => t == null || !t.HasValues ? null : Set(t);
+
         /// <summary>The markets a MarketFilter lets through. Closed markets only when asked by id.</summary>
         IEnumerable<Market> Filter(Account a, JObject p)
         {
             var f = p["filter"] as JObject ?? throw new ApiError("INVALID_INPUT_DATA", "filter is required");
             var now = Now;
-            var marketIds = Set(f["marketIds"]);
-            var eventTypeIds = Set(f["eventTypeIds"]);
-            var eventIds = Set(f["eventIds"]);
-            var competitionIds = Set(f["competitionIds"]);
-            var countries = Set(f["marketCountries"]);
-            var types = Set(f["marketTypeCodes"]);
-            var venues = Set(f["venues"]);
-            var withOrders = Set(f["withOrders"]);
+            var marketIds = FilterSet(f["marketIds"]);
+            var eventTypeIds = FilterSet(f["eventTypeIds"]);
+            var eventIds = FilterSet(f["eventIds"]);
+            var competitionIds = FilterSet(f["competitionIds"]);
+            var countries = FilterSet(f["marketCountries"]);
+            var types = FilterSet(f["marketTypeCodes"]);
+            var venues = FilterSet(f["venues"]);
+            var withOrders = FilterSet(f["withOrders"]);
             var words = ((string)f["textQuery"] ?? "").ToLowerInvariant().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             DateTime? from = (DateTime?)f["marketStartTime"]?["from"], to = (DateTime?)f["marketStartTime"]?["to"];
             bool? inPlayOnly = (bool?)f["inPlayOnly"], turnInPlay = (bool?)f["turnInPlayEnabled"];
