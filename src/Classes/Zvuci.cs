@@ -56,7 +56,9 @@ namespace NortaTor.Classes {
                 if (!string.IsNullOrEmpty(zvuciDic.ImeFajla)) {
                     player.SoundLocation = Path.Combine(AppData.FolderPath, "Sounds", zvuciDic.ImeFajla);
                     // Play returns at once and plays asynchronously, so the start time is recorded
-                    // right after it.
+                    // right after it. Load reads the file first, so a missing file throws here, into
+                    // the catch (under Mono, Play would load it on a pool thread and end the program).
+                    player.Load();
                     player.Play();
                     zvuciDic.PoslednjePokretanje = CorrectTime.Now;
                 }
