@@ -20,22 +20,18 @@ namespace NortaTor.Controls
         }
 
         /// <summary>
-        /// Puts the panel in front on the selected market tab and drops the ladders that belong to
-        /// another orientation or another market.
+        /// Puts the panel in front on the selected market tab and drops the ladders it holds: the
+        /// runners ticked next build the ladders of the view anew. (A ladder takes its runner from its
+        /// first book, so one left from a view shown for less than a refresh has none, and no untick
+        /// would find it.)
         /// </summary>
         public void Prikazi(PrikazMarketa prikaz)
         {
             FrmMain frm = FrmMain.Instance;
-            bool vertical = prikaz == PrikazMarketa.LadderVert;
-            string mid = frm.MainMCat?.MarketId;
 
             SuspendLayout();
             for (int i = Controls.Count - 1; i >= 0; i--)
-            {
-                UcLadderCtrl ladder = (UcLadderCtrl)Controls[i];
-                if (ladder.IsVertical != vertical || ladder.MarketCat?.MarketId != mid)
-                    ladder.Dispose();
-            }
+                Controls[i].Dispose();
             ResumeLayout();
 
             TabPage tab = frm.tcMarkets.SelectedTab;

@@ -20,11 +20,17 @@ namespace NortaTor.Controls
         public UcMarketStatus()
         {
             lbl.Dock = DockStyle.Fill;
-            lbl.TextAlign = ContentAlignment.MiddleCenter;
+            lbl.TextAlign = ContentAlignment.BottomCenter;
             lbl.Font = new Font("Arial", 14F, FontStyle.Bold);
             Controls.Add(lbl);
             Width = PrefWidth;
+            // With the designer's GrowAndShrink the status takes the size of its text, so it leaves the
+            // sub-result beside it and the event name under it in view.
+            AutoSize = true;
         }
+
+        // 4 px more: the designer puts the control 4 px above the panel's top edge.
+        public override Size GetPreferredSize(Size proposedSize) => lbl.PreferredSize + new Size(0, 4);
 
         public bool DisplayingStatus
         {
