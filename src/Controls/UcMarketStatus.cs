@@ -20,6 +20,7 @@ namespace NortaTor.Controls
         public UcMarketStatus()
         {
             lbl.Dock = DockStyle.Fill;
+            // Bottom: the designer puts the control 4 px above the panel's top edge.
             lbl.TextAlign = ContentAlignment.BottomCenter;
             lbl.Font = new Font("Arial", 14F, FontStyle.Bold);
             Controls.Add(lbl);
@@ -29,8 +30,7 @@ namespace NortaTor.Controls
             AutoSize = true;
         }
 
-        // 4 px more: the designer puts the control 4 px above the panel's top edge.
-        public override Size GetPreferredSize(Size proposedSize) => lbl.PreferredSize + new Size(0, 4);
+        public override Size GetPreferredSize(Size proposedSize) => lbl.PreferredSize;
 
         public bool DisplayingStatus
         {

@@ -185,9 +185,13 @@ namespace NortaTor.Tests
                 Assert.Empty(App.Main.PnlGrid.Controls.OfType<UcGridRunnerShowAll>());
             });
             Ui.Run(() => App.Main.PrikazMarketa = PrikazMarketa.LadderVert);
+            // Kept across another market's tab too.
+            OpenMarket("1.231000108", "Tennis", "ATP Tour", "J Hartley v M Costa", "Match Odds");
+            OpenMarket("1.231000109", "Tennis", "ATP Tour", "L Berg v T Okafor", "Match Odds");
             Ui.WaitUntil(() => Ladders.Length == 1 && Ladders[0].MarketBook != null, "the ladder with data");
             Ui.Run(() =>
             {
+                Assert.Equal(PrikazMarketa.LadderVert, App.Main.PrikazMarketa);
                 Assert.Equal(10234563, Ladders[0].SelectionId);
                 Assert.Equal(new[] { true, false }, RunnerBoxes.Select(b => b.VisibleChecked).ToArray());
                 Assert.Equal("Uncheck all", App.Ctl<Button>("btnLeftSelectionsAll").Text);
@@ -317,9 +321,10 @@ namespace NortaTor.Tests
             OpenMarket("1.231000110", "Horse Racing", "GB Racing", "1m2f Hcap", "1m2f Hcap");
             Ui.Run(() => App.Main.PrikazMarketa = PrikazMarketa.Grid);
             var row = Ui.Run(() => GridRows[0]);
-            Ui.WaitUntil(() => App.Get<PictureBox>(row, "picSilk").Visible, "the silk picture");
+            Ui.WaitUntil(() => App.Get<PictureBox>(row, "picSilk").Visible && App.Get<PictureBox>(row, "picSilk").Image != null, "the silk picture");
             Ui.Run(() =>
             {
+                Assert.EndsWith("/SilkColours/c20asc/04100207.jpg", App.Get<PictureBox>(row, "picSilk").ImageLocation);
                 Assert.Equal("1\r\n(1)", App.Get<Label>(row, "lblSilkNumber").Text);
                 Click(App.Get<Label>(row, "lblMetadataLink"));
             });
@@ -465,6 +470,32 @@ namespace NortaTor.Tests
             Ui.Run(() => Assert.Equal("/", lblApi.Text));
             System.Threading.Thread.Sleep(1200);
             Ui.Run(() => Assert.Equal("/", lblApi.Text));
+        }
+
+        // ---- rules ----------------------------------------------------------------------------
+
+        /// <summary>The race progress bar (job 21) spans the time estimated from the distance in the race's name.</summary>
+        [Theory]
+        [InlineData("1m2f Hcap", 10.0)]
+        [InlineData("19:03 Ascot 6f Mdn Stks", 6.0)]
+        [InlineData("2m Hrd", 16.0)]
+        [InlineData("2m4f Nov Chs", 20.0)]
+        [InlineData("1m 7f 110y", 15.5)]
+        [InlineData("1200m Listed", 5.97)]
+        [InlineData("Ascot", null)]
+        [InlineData("Over/Under 2.5 Goals", null)]
+        public void RaceLength_ReadsTheDistanceFromTheRaceName(string name, double? furlongs)
+        {
+            double? length = F.GameStatus.RaceLength.GetLength(name);
+            if (furlongs == null)
+            {
+                Assert.Null(length);
+                return;
+            }
+            Assert.Equal(furlongs.Value, length.Value, 2);
+            // About twelve seconds a furlong: a five-furlong sprint about a minute, three miles about six.
+            Assert.InRange(F.GameStatus.RaceLength.EstRaceDuration(5), 55, 75);
+            Assert.InRange(F.GameStatus.RaceLength.EstRaceDuration(24), 330, 420);
         }
     }
 }
