@@ -47,6 +47,13 @@ namespace NortaTor.Tests
 
         static void Click(Control c) => typeof(Control).GetMethod("OnClick", Priv).Invoke(c, new object[] { EventArgs.Empty });
 
+        /// <summary>How often the log names a sound file: without the file the sound is only logged.</summary>
+        static int SoundsLogged(string file)
+        {
+            string log = System.IO.Path.Combine(AppData.FolderPath, Logger.ImeFajla);
+            return System.IO.File.Exists(log) ? Regex.Matches(System.IO.File.ReadAllText(log), Regex.Escape(file)).Count : 0;
+        }
+
         static Panel Selections => App.Ctl<Panel>("pnlRunnerSelections");
 
         static UcRunnerVisible[] RunnerBoxes => Selections.Controls.OfType<UcRunnerVisible>().OrderBy(it => it.RunDesc.SortPriority).ToArray();
@@ -134,9 +141,9 @@ namespace NortaTor.Tests
             // Views switched faster than the books come: ladders not fed yet must not stay behind.
             Ui.Run(() =>
             {
-                App.Main.PrikazMarketa = PrikazMarketa.Grid;
+                App.Main.PrikazMarketa = PrikazMarketa.Dutching;
                 App.Main.PrikazMarketa = PrikazMarketa.LadderVert;
-                App.Main.PrikazMarketa = PrikazMarketa.Grid;
+                App.Main.PrikazMarketa = PrikazMarketa.Dutching;
                 App.Main.PrikazMarketa = PrikazMarketa.LadderVert;
             });
             Ui.WaitUntil(() => Ladders.Any(l => l.MarketBook != null), "ladders with data");
@@ -427,12 +434,13 @@ namespace NortaTor.Tests
             // The pump's own hooks: the next books in play, then suspended.
             try
             {
+                int logged = SoundsLogged("in play.wav");
                 Ui.Run(() => typeof(FrmMain).GetField("fakeInPlay", Priv).SetValue(App.Main, true));
                 Ui.WaitUntil(() => App.Main.IsInPlay, "in play");
                 Ui.Run(() =>
                 {
                     Assert.True(UserSettings.SoundInPlay);
-                    Assert.True(Zvuci.ZvukSePusta(ZvukEnum.InPlay));
+                    Assert.True(Zvuci.ZvukSePusta(ZvukEnum.InPlay) || SoundsLogged("in play.wav") > logged, "the in-play sound");
                     Assert.Equal(5, ExtraMarketInfo.VratiInfo("1.231000104").BetDelay);
                 });
             }
@@ -462,8 +470,9 @@ namespace NortaTor.Tests
             int alarm = Ui.Run(() => UserSettings.SoundAPI_AlarmLimit);
             try
             {
+                int logged = SoundsLogged("api_alarm.wav");
                 Ui.Run(() => UserSettings.SoundAPI_AlarmLimit = -1);
-                Ui.WaitUntil(() => Zvuci.ZvukSePusta(ZvukEnum.API_Alarm), "the API alarm sound");
+                Ui.WaitUntil(() => Zvuci.ZvukSePusta(ZvukEnum.API_Alarm) || SoundsLogged("api_alarm.wav") > logged, "the API alarm sound");
             }
             finally { Ui.Run(() => UserSettings.SoundAPI_AlarmLimit = alarm); }
             Ui.Run(() => App.Ctl<TabControl>("tcMarkets").SelectedIndex = 0);
