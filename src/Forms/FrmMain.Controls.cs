@@ -205,12 +205,17 @@ namespace NortaTor.Forms
         private void FrmMain_Load(object sender, EventArgs e)
         {
             Directory.CreateDirectory(AppData.FolderPath);
-            // The countries list ships beside the program; LookupTables reads it from the app folder.
-            string countries = Path.Combine(AppData.FolderPath, "LookupTables", "countries.txt");
-            if (!File.Exists(countries))
+            // The countries list and the sounds ship beside the program; they are read from the app folder.
+            string programFolder = Path.GetDirectoryName(GetType().Assembly.Location);
+            foreach (string folder in new[] { "LookupTables", "Sounds" })
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(countries));
-                File.Copy(Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "LookupTables", "countries.txt"), countries);
+                Directory.CreateDirectory(Path.Combine(AppData.FolderPath, folder));
+                foreach (string file in Directory.GetFiles(Path.Combine(programFolder, folder)))
+                {
+                    string target = Path.Combine(AppData.FolderPath, folder, Path.GetFileName(file));
+                    if (!File.Exists(target))
+                        File.Copy(file, target);
+                }
             }
 
             API.LblIspis = lblApi;

@@ -309,17 +309,16 @@ namespace NortaTor.Tests
             ? System.IO.File.ReadAllText(System.IO.Path.Combine(AppData.FolderPath, Logger.ImeFajla)) : "";
 
         [Fact]
-        public async System.Threading.Tasks.Task Sounds_ABetNotPlacedPlaysItsSoundAndAMissingFileIsOnlyLogged()
+        public async System.Threading.Tasks.Task Sounds_ABetNotPlacedPlaysItsSound()
         {
             App.EnsureLoggedIn();
-            int logged = System.Text.RegularExpressions.Regex.Matches(AppLog(), "bet_not_placed\\.wav").Count;
             Ui.Run(() => Assert.True(UserSettings.SoundBetNotPlaced));
 
             // 2.01 is not a price of the ladder: the exchange refuses the bet.
             bool placed = await Ui.Run(() => OrderActions.PlaceOrder(Side.BACK, 2.01, 5, 0, false, false, "1.231000105",
                 new RunnerId(47972, 0), "Under 2.5 Goals"));
             Assert.False(placed);
-            Assert.True(System.Text.RegularExpressions.Regex.Matches(AppLog(), "bet_not_placed\\.wav").Count > logged);
+            Ui.Run(() => Assert.True(Zvuci.ZvukSePusta(ZvukEnum.BetNotPlaced)));
             Ui.Run(() => Assert.Contains("INVALID ODDS", App.Ctl<ToolStripStatusLabel>("lblsStatus").Text));
 
             // The program goes on: the pump still answers.
@@ -357,17 +356,17 @@ namespace NortaTor.Tests
         {
             App.EnsureLoggedIn();
             OpenMarket("1.231000104", PrikazMarketa.LadderVert);
-            Assert.True(OverlayWhileGridBuilds());
-
+            // The run keeps the overlay off (App.Start); Ctrl+Shift+L turns it on for this test and off again.
             Ui.Run(() => Key(Keys.Control | Keys.Shift | Keys.L));
             try
             {
-                Assert.False(OverlayWhileGridBuilds());
+                Assert.True(OverlayWhileGridBuilds());
             }
             finally
             {
                 Ui.Run(() => Key(Keys.Control | Keys.Shift | Keys.L));
             }
+            Assert.False(OverlayWhileGridBuilds());
         }
 
         [Fact]

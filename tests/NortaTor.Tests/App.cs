@@ -42,6 +42,9 @@ namespace NortaTor.Tests
                 {
                     Main = new FrmMain();
                     Main.Show();
+                    // The overlay off, as Ctrl+Shift+L leaves it: it lives on a thread of its own, and two threads
+                    // drawing at once can crash Mono's X11 and GDI+ layers.
+                    typeof(FrmMain).GetField("noLoadingForm", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Main, true);
                 });
             return Main;
         }
