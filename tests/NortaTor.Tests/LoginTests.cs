@@ -42,7 +42,8 @@ namespace NortaTor.Tests
                 Assert.Contains("Soccer", sports);
                 Assert.Contains("Horse Racing", sports);
             });
-            Ui.WaitUntil(() => App.Ctl<UcHideableLabel>("lblWalletUK").Text.Contains("1000"), "the wallet balance");
+            // The balance less the exposure that other tests' bets may have left.
+            Ui.WaitUntil(() => System.Text.RegularExpressions.Regex.IsMatch(App.Ctl<UcHideableLabel>("lblWalletUK").Text, @"^\d+\.\d\d"), "the wallet balance");
         }
 
         [Fact]

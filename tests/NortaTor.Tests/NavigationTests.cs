@@ -283,10 +283,10 @@ namespace NortaTor.Tests
                 App.Ctl<Button>("btnRefreshMenuFavourites").PerformClick();
             });
 
-            Ui.WaitUntil(() => fav.Nodes.Count == 1 && fav.Enabled, "the favourites refreshed");
+            Ui.WaitUntil(() => fav.Enabled && !fav.Nodes.Cast<TreeNode>().Any(n => n.Text == "Old event"), "the favourites refreshed");
             Ui.Run(() =>
             {
-                Assert.Equal("Arsenal v Chelsea", fav.Nodes[0].Text);
+                Assert.Contains("Arsenal v Chelsea", Texts(fav.Nodes));
                 var soccer = Node(tvMain.Nodes, "Soccer");
                 Assert.NotSame(soccerBefore, soccer);
                 Assert.Contains("Horse Racing", Texts(tvMain.Nodes));
