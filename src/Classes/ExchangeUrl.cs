@@ -33,7 +33,17 @@ namespace NortaTor.Classes
         {
             readonly Uri baseUri;
             public Redirect(Uri baseUri) { this.baseUri = baseUri; }
-            public WebRequest Create(Uri uri) => WebRequest.CreateDefault(new Uri(baseUri, uri.PathAndQuery));
+            /// <summary>
+            /// Each host keeps its own connections (a group named after it), as on its own address:
+            /// responses left open on one host (a silk picture whose ladder closed while it loaded) do not use up
+            /// the connections of the others.
+            /// </summary>
+            public WebRequest Create(Uri uri)
+            {
+                var request = WebRequest.CreateDefault(new Uri(baseUri, uri.PathAndQuery));
+                request.ConnectionGroupName = uri.Host;
+                return request;
+            }
         }
     }
 }

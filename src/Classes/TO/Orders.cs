@@ -115,13 +115,14 @@ namespace NortaTor.Classes.TO
 
         /// <summary>
         /// The same order for the Chase tool: the same bet, or the same "ORD" number (a replaced
-        /// bet comes back under a new bet id).
+        /// bet comes back under a new bet id) until the chase's replace has registered that new
+        /// bet id (DictBetIdCustRef), after which the chase takes it over as its next order.
         /// </summary>
         public bool ChaseEquals(CurrentOrderSummary o)
         {
             if (o == null)
                 return false;
-            return BetId == o.BetId || CustOrdRef.EqualCORNs(CORN(), o.CORN());
+            return BetId == o.BetId || CustOrdRef.EqualCORNs(CORN(), o.CORN()) && !DictBetIdCustRef.ContainsBetId(o.BetId);
         }
 
         /// <summary>
