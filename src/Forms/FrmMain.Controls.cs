@@ -426,10 +426,14 @@ namespace NortaTor.Forms
         #region Menu
         private void SettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            var matchedDisplay = UserSettings.MatchedDisplay;
             using (var frm = new FrmSettings())
             {
                 frm.ShowDialog(this);
             }
+            // The panel holds the rows of the display it was built for; a new display builds its own.
+            if (UserSettings.MatchedDisplay != matchedDisplay)
+                Utils.ClearControls(pnlMatched);
         }
 
         private void DocumentationToolStripMenuItem_Click(object sender, EventArgs e)

@@ -39,7 +39,7 @@ namespace Exchange
             while (true)
             {
                 var client = listener.AcceptTcpClient();
-                ThreadPool.QueueUserWorkItem(_ => Connection(client, handle));
+                new Thread(() => Connection(client, handle)) { IsBackground = true }.Start();
             }
         }
 

@@ -205,7 +205,7 @@ namespace NortaTor.Tests
         }
 
         /// <summary>The control beside the label of a settings row.</summary>
-        static T SettingsRow<T>(Form frm, string label) where T : Control
+        internal static T SettingsRow<T>(Form frm, string label) where T : Control
         {
             var tlp = frm.Controls.OfType<TableLayoutPanel>().Single();
             var lbl = tlp.Controls.OfType<Label>().Single(l => l.Text == label);
