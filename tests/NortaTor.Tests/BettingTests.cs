@@ -293,8 +293,8 @@ namespace NortaTor.Tests
             // The minimum comes from the account's currency, which getAccountDetails gives; the licence check keeps
             // that call refused here, so the test supplies the account's currency (GBP: minimum 2).
             var currency = typeof(UserSettings).GetField("currency", BindingFlags.Static | BindingFlags.NonPublic);
-            var oldCurrency = currency.GetValue(null);
-            double oldMin = Currencies.MinStake;
+            var wallet = typeof(UserSettings).GetField("currencySignWallet", BindingFlags.Static | BindingFlags.NonPublic);
+            var (oldCurrency, oldWallet, oldSign, oldMin) = (currency.GetValue(null), wallet.GetValue(null), UserSettings.CurrencySign, Currencies.MinStake);
             Ui.Run(() => UserSettings.Currency = "GBP");
             try
             {
@@ -320,6 +320,8 @@ namespace NortaTor.Tests
             {
                 CancelResting(OuLiverpool);
                 currency.SetValue(null, oldCurrency);
+                wallet.SetValue(null, oldWallet);
+                typeof(UserSettings).GetProperty("CurrencySign").SetValue(null, oldSign);
                 typeof(Currencies).GetProperty("MinStake").SetValue(null, oldMin);
             }
         }
