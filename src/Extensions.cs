@@ -261,5 +261,21 @@ namespace NortaTor
             return status == OrderStatus.EXECUTABLE;
         }
 
+        /// <summary>
+        /// True when the customerOrderRef holds an item with the tag (e.g. "SL:3").
+        /// </summary>
+        public static bool SadrziOznaku(this string customerOrderRef, string oznaka)
+        {
+            return F.COR.CustOrdRef.SadrziOznaku(customerOrderRef, oznaka);
+        }
+
+        /// <summary>
+        /// The number of the customerOrderRef's item with the tag, or -1 when there is none.
+        /// </summary>
+        public static int UzmiCORN(this string customerOrderRef, string oznaka)
+        {
+            return F.COR.CustOrdRef.UzmiCORN(customerOrderRef, oznaka);
+        }
+
     }
 }

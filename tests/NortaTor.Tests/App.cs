@@ -65,6 +65,21 @@ namespace NortaTor.Tests
 
         public static T Ctl<T>(string name) where T : class => Get<T>(Main, name);
 
+        /// <summary>Opens the market in its tab, as a click on its menu node does (on the UI thread).</summary>
+        public static void OpenMarket(Classes.TO.MarketCatalogue mcat) =>
+            typeof(FrmMain).GetMethod("MarketSelektovan", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { mcat, mcat.Event.Name });
+
+        /// <summary>A mouse press on a vertical ladder's price row (on the UI thread): column 1 = LAY, 3 = BACK (place
+        /// cells), 0 = own LAY bets, 4 = own BACK bets (cancel cells); price 0 = the header row.</summary>
+        public static void LadderClick(Controls.UcLadderVertCtrl l, int col, double price, MouseButtons b = MouseButtons.Left)
+        {
+            int row = price == 0 ? -1 : Get<int>(l, "indeksPrveKvote") - Kvota.IndeksKvote(price);
+            int x = LadderGraphicsVert.SirinaPrveKolone + col * LadderGraphicsVert.SirinaCjelije + 3;
+            int y = (row + 1) * LadderGraphicsVert.VisinaCjelije + 3;
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Get<PictureBox>(l, "picLadder"), new object[] { new MouseEventArgs(b, 1, x, y, 0) });
+        }
+
         /// <summary>
         /// Fills the login panel and presses its log-in button; returns the texts of the message boxes the login showed
         /// (each closed with OK), once the login has ended in the Standard view or back in the Login view.

@@ -35,8 +35,7 @@ namespace NortaTor.Tests
             Ui.WaitUntil(() => !App.Get<System.Windows.Forms.Timer>(App.Main, "timActivateCertainTabs").Enabled, "the placed bet's tab");
             Ui.Run(() =>
             {
-                App.Main.GetType().GetMethod("MarketSelektovan", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(App.Main, new object[] { mcat, mcat.Event.Name });
+                App.OpenMarket(mcat);
                 App.Main.PrikazMarketa = view;
             });
             if (view == PrikazMarketa.Grid)
@@ -82,18 +81,6 @@ namespace NortaTor.Tests
 
         static UcLadderVertCtrl Ladder(long selectionId) =>
             App.Main.PnlLadder.Controls.OfType<UcLadderVertCtrl>().First(l => l.SelectionId == selectionId);
-
-        /// <summary>A mouse press on a ladder's price row: column 1 = LAY, 3 = BACK (place cells), 0 = own LAY bets,
-        /// 4 = own BACK bets (cancel cells); price 0 = the header row.</summary>
-        static void LadderClick(UcLadderVertCtrl l, int col, double price, MouseButtons b = MouseButtons.Left)
-        {
-            int row = price == 0 ? -1 : App.Get<int>(l, "indeksPrveKvote") - Kvota.IndeksKvote(price);
-            var pic = App.Get<PictureBox>(l, "picLadder");
-            int x = LadderGraphicsVert.SirinaPrveKolone + col * LadderGraphicsVert.SirinaCjelije + 3;
-            int y = (row + 1) * LadderGraphicsVert.VisinaCjelije + 3;
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(pic, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
-        }
 
         static void SetLadderStake(UcLadderVertCtrl l, double stake) => App.Get<TextBox>(l, "txtStake").Text = stake.ToString();
 
@@ -221,7 +208,7 @@ namespace NortaTor.Tests
             Open(OuLiverpool, PrikazMarketa.LadderVert);
             try
             {
-                Ui.Run(() => { SetLadderStake(Ladder(Under), 4); LadderClick(Ladder(Under), 1, 2.0); });
+                Ui.Run(() => { SetLadderStake(Ladder(Under), 4); App.LadderClick(Ladder(Under), 1, 2.0); });
 
                 Ui.WaitUntil(() => Unmatched(Under).Any(u => Odds(u) == 2.0), "the unmatched lay in the Bets tab");
                 Ui.Run(() =>
@@ -235,7 +222,7 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => Ladder(Under).PnlUnmatched.Controls.OfType<UcUnmatchedSmall>().Any(s => s.UBet.Price == 2.0 && s.UBet.Side == Side.LAY), "the bet under the ladder");
 
                 // A click on the own-bet cell at that price cancels it.
-                Ui.Run(() => LadderClick(Ladder(Under), 0, 2.0));
+                Ui.Run(() => App.LadderClick(Ladder(Under), 0, 2.0));
                 Ui.WaitUntil(() => !Unmatched(Under).Any(u => Odds(u) == 2.0), "the bet gone from the Bets tab");
                 Assert.DoesNotContain(Resting(OuLiverpool), o => o.PriceSize.Price == 2.0);
             }
@@ -300,7 +287,7 @@ namespace NortaTor.Tests
             {
                 // A back price near the ladder's top, above the best back price: the bet rests there.
                 double wanted = Ui.Run(() => Kvota.KvotaIndeksa(App.Get<int>(Ladder(Over), "indeksPrveKvote") - 1));
-                Ui.Run(() => { SetLadderStake(Ladder(Over), 1); LadderClick(Ladder(Over), 3, wanted); });
+                Ui.Run(() => { SetLadderStake(Ladder(Over), 1); App.LadderClick(Ladder(Over), 3, wanted); });
 
                 Ui.WaitUntil(() => Unmatched(Over).Any(u => Odds(u) == wanted), "the bet at the wanted price");
                 Ui.Run(() =>
@@ -332,7 +319,7 @@ namespace NortaTor.Tests
             Open(TennisInPlay, PrikazMarketa.LadderVert);
             try
             {
-                Ui.Run(() => { SetLadderStake(Ladder(Hartley), 2); LadderClick(Ladder(Hartley), 1, 1.5); LadderClick(Ladder(Hartley), 1, 1.49); });
+                Ui.Run(() => { SetLadderStake(Ladder(Hartley), 2); App.LadderClick(Ladder(Hartley), 1, 1.5); App.LadderClick(Ladder(Hartley), 1, 1.49); });
                 UcUnmatchedSmall[] rows = null;
                 Ui.Run(() =>
                 {
@@ -428,10 +415,10 @@ namespace NortaTor.Tests
                 Ui.Run(() =>
                 {
                     SetLadderStake(Ladder(Over), 2);
-                    LadderClick(Ladder(Over), 3, best);
-                    LadderClick(Ladder(Over), 3, best);
+                    App.LadderClick(Ladder(Over), 3, best);
+                    App.LadderClick(Ladder(Over), 3, best);
                     // A lay that rests behind the backers' money at that price.
-                    LadderClick(Ladder(Over), 1, best);
+                    App.LadderClick(Ladder(Over), 1, best);
                 });
                 Ui.WaitUntil(() => Unmatched(Over).Any() && Matched(Over).Count >= 2, "the bets in the Bets tab");
                 Ui.Run(() =>
@@ -475,7 +462,7 @@ namespace NortaTor.Tests
             Open(OuLiverpool, PrikazMarketa.LadderVert);
             try
             {
-                Ui.Run(() => { SetLadderStake(Ladder(Under), 5); LadderClick(Ladder(Under), 1, 1.98); });
+                Ui.Run(() => { SetLadderStake(Ladder(Under), 5); App.LadderClick(Ladder(Under), 1, 1.98); });
                 Ui.WaitUntil(() => Unmatched(Under).Any(u => Odds(u) == 1.98), "the resting lay");
 
                 // New odds, Submit: the bet is moved.
@@ -526,14 +513,14 @@ namespace NortaTor.Tests
             Open(OuLiverpool, PrikazMarketa.LadderVert);
             try
             {
-                Ui.Run(() => { SetLadderStake(Ladder(Under), 3); LadderClick(Ladder(Under), 1, 2.02); });
+                Ui.Run(() => { SetLadderStake(Ladder(Under), 3); App.LadderClick(Ladder(Under), 1, 2.02); });
                 Ui.WaitUntil(() => Unmatched(Under).Any(u => Odds(u) == 2.02), "the resting lay");
                 Ui.WaitUntil(() => App.Get<List<UnmatchedBet>>(Ladder(Under), "uBets")?.Any() == true, "the bet on the ladder");
 
                 Ui.Run(() =>
                 {
-                    LadderClick(Ladder(Under), 0, 2.02, MouseButtons.Right);
-                    LadderClick(Ladder(Under), 0, 1.96, MouseButtons.Right);
+                    App.LadderClick(Ladder(Under), 0, 2.02, MouseButtons.Right);
+                    App.LadderClick(Ladder(Under), 0, 1.96, MouseButtons.Right);
                 });
 
                 Ui.WaitUntil(() => Unmatched(Under).Select(Odds).SequenceEqual(new[] { 1.96 }), "the bet at the new price");
@@ -554,9 +541,9 @@ namespace NortaTor.Tests
                 Ui.Run(() =>
                 {
                     SetLadderStake(Ladder(Over), 2);
-                    LadderClick(Ladder(Over), 1, 1.85);
-                    LadderClick(Ladder(Over), 3, 2.0);
-                    LadderClick(Ladder(Over), 3, 2.02);
+                    App.LadderClick(Ladder(Over), 1, 1.85);
+                    App.LadderClick(Ladder(Over), 3, 2.0);
+                    App.LadderClick(Ladder(Over), 3, 2.02);
                 });
                 Ui.WaitUntil(() => Unmatched(Over).Count == 3, "three resting bets");
 
@@ -564,7 +551,7 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => Unmatched(Over).Count == 2 && Unmatched(Over).All(u => u.Side == Side.BACK), "the lay cancelled");
 
                 Ui.WaitUntil(() => App.Get<List<UnmatchedBet>>(Ladder(Over), "uBets")?.Count(b => b.Side == Side.BACK) == 2, "the backs on the ladder");
-                Ui.Run(() => LadderClick(Ladder(Over), 4, 0));
+                Ui.Run(() => App.LadderClick(Ladder(Over), 4, 0));
                 Ui.WaitUntil(() => Unmatched(Over).Count == 0, "the backs cancelled");
                 Assert.Empty(Resting(OuLiverpool));
             }
@@ -577,15 +564,15 @@ namespace NortaTor.Tests
             Open(TennisBerg, PrikazMarketa.LadderVert);
             try
             {
-                Ui.Run(() => { SetLadderStake(Ladder(Okafor), 2); LadderClick(Ladder(Okafor), 3, 2.0); });
+                Ui.Run(() => { SetLadderStake(Ladder(Okafor), 2); App.LadderClick(Ladder(Okafor), 3, 2.0); });
                 Ui.WaitUntil(() => Unmatched(Okafor).Count == 1, "the resting back");
                 Open(OuLiverpool, PrikazMarketa.LadderVert);
                 Ui.Run(() =>
                 {
                     SetLadderStake(Ladder(Under), 2);
                     SetLadderStake(Ladder(Over), 2);
-                    LadderClick(Ladder(Under), 1, 1.9);
-                    LadderClick(Ladder(Over), 3, 2.2);
+                    App.LadderClick(Ladder(Under), 1, 1.9);
+                    App.LadderClick(Ladder(Over), 3, 2.2);
                 });
                 Ui.WaitUntil(() => Unmatched(Under).Count == 1 && Unmatched(Over).Count == 1, "the resting bets");
 
@@ -608,10 +595,10 @@ namespace NortaTor.Tests
             Open(TennisBerg, PrikazMarketa.LadderVert);
             try
             {
-                Ui.Run(() => { SetLadderStake(Ladder(Okafor), 2); LadderClick(Ladder(Okafor), 3, 2.0); });
+                Ui.Run(() => { SetLadderStake(Ladder(Okafor), 2); App.LadderClick(Ladder(Okafor), 3, 2.0); });
                 Ui.WaitUntil(() => Unmatched(Okafor).Count == 1, "the resting back");
                 Open(OuLiverpool, PrikazMarketa.LadderVert);
-                Ui.Run(() => { SetLadderStake(Ladder(Under), 2); LadderClick(Ladder(Under), 1, 1.9); });
+                Ui.Run(() => { SetLadderStake(Ladder(Under), 2); App.LadderClick(Ladder(Under), 1, 1.9); });
                 Ui.WaitUntil(() => Unmatched(Under).Count == 1, "the resting bet");
                 Assert.Single(Resting(TennisBerg));
 

@@ -42,11 +42,7 @@ namespace NortaTor.Tests
         /// <summary>Opens the market in its tab as a click on its menu node does; waits for its ladders and first book.</summary>
         static RunnerDescription OpenMarket(string marketId, string runnerName)
         {
-            Ui.Run(() =>
-            {
-                var mcat = BfDataSupplier.AsyncClient.GetMarketCatalogue(marketId);
-                typeof(FrmMain).GetMethod("MarketSelektovan", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(App.Main, new object[] { mcat, mcat.Event.Name });
-            });
+            Ui.Run(() => App.OpenMarket(BfDataSupplier.AsyncClient.GetMarketCatalogue(marketId)));
             Ui.WaitUntil(() => App.Main.MainMCat?.MarketId == marketId && App.Main.PnlLadder.Controls.OfType<UcLadderVertCtrl>().Any()
                 && BfDataSupplier.GetCurrentMBook(marketId) != null, "the market's ladders");
             return Ui.Run(() => App.Main.MainMCat.Runners.First(r => r.RunnerName == runnerName));
@@ -60,11 +56,7 @@ namespace NortaTor.Tests
         {
             var ladder = Ladder(rd.RunnerName);
             App.Get<TextBox>(ladder, "txtStake").Text = stake.ToString(CultureInfo.CurrentCulture);
-            int row = App.Get<int>(ladder, "indeksPrveKvote") - Kvota.IndeksKvote(price);
-            int x = LadderGraphicsVert.SirinaPrveKolone + (side == Side.LAY ? 1 : 3) * LadderGraphicsVert.SirinaCjelije + 2;
-            int y = (row + 1) * LadderGraphicsVert.VisinaCjelije + 2;
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(App.Get<PictureBox>(ladder, "picLadder"), new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+            App.LadderClick(ladder, side == Side.LAY ? 1 : 3, price, button);
         });
 
         static TabPage leftTabBefore;

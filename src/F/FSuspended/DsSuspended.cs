@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using NortaTor.Classes;
+using static NortaTor.Classes.TypedRow;
 
 namespace NortaTor.F.FSuspended
 {
@@ -37,16 +39,9 @@ namespace NortaTor.F.FSuspended
         public MarketSatDataDataTable MarketSatData => (MarketSatDataDataTable)Tables["MarketSatData"];
         public PostsDataTable Posts => (PostsDataTable)Tables["Posts"];
 
-        private static T Get<T>(DataRow row, string column)
-        {
-            if (row.IsNull(column))
-                throw new StrongTypingException($"The value for column '{column}' in table '{row.Table.TableName}' is DBNull.", null);
-            return (T)row[column];
-        }
-
         #region Markets
 
-        public class MarketsDataTable : TypedTableBase<MarketsRow>
+        public class MarketsDataTable : TypedTable<MarketsRow>
         {
             public MarketsDataTable()
             {
@@ -65,10 +60,6 @@ namespace NortaTor.F.FSuspended
 
             public DataColumn MarketIdColumn => Columns["MarketId"];
 
-            public int Count => Rows.Count;
-
-            public MarketsRow this[int index] => (MarketsRow)Rows[index];
-
             public MarketsRow NewMarketsRow() => (MarketsRow)NewRow();
 
             public void AddMarketsRow(MarketsRow row) => Rows.Add(row);
@@ -78,8 +69,6 @@ namespace NortaTor.F.FSuspended
             protected override DataTable CreateInstance() => new MarketsDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new MarketsRow(builder);
-
-            protected override Type GetRowType() => typeof(MarketsRow);
         }
 
         public class MarketsRow : DataRow
@@ -113,7 +102,7 @@ namespace NortaTor.F.FSuspended
 
         #region Suspendeds
 
-        public class SuspendedsDataTable : TypedTableBase<SuspendedsRow>
+        public class SuspendedsDataTable : TypedTable<SuspendedsRow>
         {
             public SuspendedsDataTable()
             {
@@ -125,8 +114,6 @@ namespace NortaTor.F.FSuspended
 
             public DataColumn MarketIdColumn => Columns["MarketId"];
 
-            public SuspendedsRow this[int index] => (SuspendedsRow)Rows[index];
-
             public SuspendedsRow NewSuspendedsRow() => (SuspendedsRow)NewRow();
 
             public void AddSuspendedsRow(SuspendedsRow row) => Rows.Add(row);
@@ -134,8 +121,6 @@ namespace NortaTor.F.FSuspended
             protected override DataTable CreateInstance() => new SuspendedsDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new SuspendedsRow(builder);
-
-            protected override Type GetRowType() => typeof(SuspendedsRow);
         }
 
         public class SuspendedsRow : DataRow
@@ -154,7 +139,7 @@ namespace NortaTor.F.FSuspended
 
         #region MarketDataLog
 
-        public class MarketDataLogDataTable : TypedTableBase<MarketDataLogRow>
+        public class MarketDataLogDataTable : TypedTable<MarketDataLogRow>
         {
             public MarketDataLogDataTable()
             {
@@ -165,8 +150,6 @@ namespace NortaTor.F.FSuspended
             }
 
             public DataColumn MarketIdColumn => Columns["MarketId"];
-
-            public MarketDataLogRow this[int index] => (MarketDataLogRow)Rows[index];
 
             /// <summary>
             /// The row takes its MarketId from the market row given (none when null).
@@ -182,8 +165,6 @@ namespace NortaTor.F.FSuspended
             protected override DataTable CreateInstance() => new MarketDataLogDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new MarketDataLogRow(builder);
-
-            protected override Type GetRowType() => typeof(MarketDataLogRow);
         }
 
         public class MarketDataLogRow : DataRow
@@ -199,7 +180,7 @@ namespace NortaTor.F.FSuspended
 
         #region MarketSatData
 
-        public class MarketSatDataDataTable : TypedTableBase<MarketSatDataRow>
+        public class MarketSatDataDataTable : TypedTable<MarketSatDataRow>
         {
             public MarketSatDataDataTable()
             {
@@ -211,8 +192,6 @@ namespace NortaTor.F.FSuspended
 
             public DataColumn MarketIdColumn => Columns["MarketId"];
 
-            public MarketSatDataRow this[int index] => (MarketSatDataRow)Rows[index];
-
             public MarketSatDataRow NewMarketSatDataRow() => (MarketSatDataRow)NewRow();
 
             public void AddMarketSatDataRow(MarketSatDataRow row) => Rows.Add(row);
@@ -220,8 +199,6 @@ namespace NortaTor.F.FSuspended
             protected override DataTable CreateInstance() => new MarketSatDataDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new MarketSatDataRow(builder);
-
-            protected override Type GetRowType() => typeof(MarketSatDataRow);
         }
 
         public class MarketSatDataRow : DataRow
@@ -239,7 +216,7 @@ namespace NortaTor.F.FSuspended
 
         #region Posts
 
-        public class PostsDataTable : TypedTableBase<PostsRow>
+        public class PostsDataTable : TypedTable<PostsRow>
         {
             public PostsDataTable()
             {
@@ -250,13 +227,9 @@ namespace NortaTor.F.FSuspended
                 Columns.Add("SatPosNumber", typeof(double));
             }
 
-            public PostsRow this[int index] => (PostsRow)Rows[index];
-
             protected override DataTable CreateInstance() => new PostsDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new PostsRow(builder);
-
-            protected override Type GetRowType() => typeof(PostsRow);
         }
 
         public class PostsRow : DataRow

@@ -89,11 +89,8 @@ namespace NortaTor.F.PracticeMode
                 foreach (CurrentOrderSummary o in orders.Where(it => it.SizeMatched > 0))
                 {
                     Runner r = mb.Runners?.FirstOrDefault(it => it.RunId.Equals(o.RunId));
-                    if (r == null) continue;
-                    if (r.Status == RunnerStatus.WINNER)
-                        pl += o.Side.IsBack() ? Utils.Profit(o.SizeMatched, o.AveragePriceMatched) : -Utils.Profit(o.SizeMatched, o.AveragePriceMatched);
-                    else if (r.Status == RunnerStatus.LOSER)
-                        pl += o.Side.IsBack() ? -o.SizeMatched : o.SizeMatched;
+                    if (r != null && (r.Status == RunnerStatus.WINNER || r.Status == RunnerStatus.LOSER))
+                        pl += OrderPL(o, r.Status == RunnerStatus.WINNER);
                 }
 
                 closedMarketsPLs.Add(new KeyValuePair<string, double>(mb.MarketId, Math.Round(pl, 2)));

@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using NortaTor.Classes;
+using static NortaTor.Classes.TypedRow;
 
 namespace NortaTor.F.ProjTotalMatched
 {
@@ -33,16 +35,9 @@ namespace NortaTor.F.ProjTotalMatched
         public RecordsDataTable Records => (RecordsDataTable)Tables["Records"];
         public MessagesDataTable Messages => (MessagesDataTable)Tables["Messages"];
 
-        private static T Get<T>(DataRow row, string column)
-        {
-            if (row.IsNull(column))
-                throw new StrongTypingException($"The value for column '{column}' in table '{row.Table.TableName}' is DBNull.", null);
-            return (T)row[column];
-        }
-
         #region Events
 
-        public class EventsDataTable : TypedTableBase<EventsRow>
+        public class EventsDataTable : TypedTable<EventsRow>
         {
             public EventsDataTable()
             {
@@ -59,10 +54,6 @@ namespace NortaTor.F.ProjTotalMatched
 
             public DataColumn EventIdColumn => Columns["EventId"];
 
-            public int Count => Rows.Count;
-
-            public EventsRow this[int index] => (EventsRow)Rows[index];
-
             public EventsRow NewEventsRow() => (EventsRow)NewRow();
 
             public void AddEventsRow(EventsRow row) => Rows.Add(row);
@@ -72,8 +63,6 @@ namespace NortaTor.F.ProjTotalMatched
             protected override DataTable CreateInstance() => new EventsDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new EventsRow(builder);
-
-            protected override Type GetRowType() => typeof(EventsRow);
         }
 
         public class EventsRow : DataRow
@@ -97,7 +86,7 @@ namespace NortaTor.F.ProjTotalMatched
 
         #region Markets
 
-        public class MarketsDataTable : TypedTableBase<MarketsRow>
+        public class MarketsDataTable : TypedTable<MarketsRow>
         {
             public MarketsDataTable()
             {
@@ -117,10 +106,6 @@ namespace NortaTor.F.ProjTotalMatched
 
             public DataColumn EventIdColumn => Columns["EventId"];
 
-            public int Count => Rows.Count;
-
-            public MarketsRow this[int index] => (MarketsRow)Rows[index];
-
             public MarketsRow NewMarketsRow() => (MarketsRow)NewRow();
 
             public void AddMarketsRow(MarketsRow row) => Rows.Add(row);
@@ -130,8 +115,6 @@ namespace NortaTor.F.ProjTotalMatched
             protected override DataTable CreateInstance() => new MarketsDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new MarketsRow(builder);
-
-            protected override Type GetRowType() => typeof(MarketsRow);
         }
 
         public class MarketsRow : DataRow
@@ -158,7 +141,7 @@ namespace NortaTor.F.ProjTotalMatched
 
         #region Records
 
-        public class RecordsDataTable : TypedTableBase<RecordsRow>
+        public class RecordsDataTable : TypedTable<RecordsRow>
         {
             public RecordsDataTable()
             {
@@ -180,10 +163,6 @@ namespace NortaTor.F.ProjTotalMatched
                 PrimaryKey = new[] { Columns["MarketId"] };
             }
 
-            public int Count => Rows.Count;
-
-            public RecordsRow this[int index] => (RecordsRow)Rows[index];
-
             public RecordsRow NewRecordsRow() => (RecordsRow)NewRow();
 
             public void AddRecordsRow(RecordsRow row) => Rows.Add(row);
@@ -193,8 +172,6 @@ namespace NortaTor.F.ProjTotalMatched
             protected override DataTable CreateInstance() => new RecordsDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new RecordsRow(builder);
-
-            protected override Type GetRowType() => typeof(RecordsRow);
         }
 
         public class RecordsRow : DataRow
@@ -221,7 +198,7 @@ namespace NortaTor.F.ProjTotalMatched
 
         #region Messages
 
-        public class MessagesDataTable : TypedTableBase<MessagesRow>
+        public class MessagesDataTable : TypedTable<MessagesRow>
         {
             public MessagesDataTable()
             {
@@ -235,8 +212,6 @@ namespace NortaTor.F.ProjTotalMatched
                 PrimaryKey = new[] { id };
             }
 
-            public MessagesRow this[int index] => (MessagesRow)Rows[index];
-
             public MessagesRow AddMessagesRow(string msgText, DateTime msgDateTime)
             {
                 MessagesRow row = (MessagesRow)NewRow();
@@ -249,8 +224,6 @@ namespace NortaTor.F.ProjTotalMatched
             protected override DataTable CreateInstance() => new MessagesDataTable();
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new MessagesRow(builder);
-
-            protected override Type GetRowType() => typeof(MessagesRow);
         }
 
         public class MessagesRow : DataRow
