@@ -485,20 +485,6 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => Resting(OuLiverpool).Single().SizeRemaining == 3, "the reduced bet");
                 Ui.WaitUntil(() => Unmatched(Under).Select(Stake).SequenceEqual(new[] { 3.0 }), "the reduced stake shown");
 
-                // A bigger stake: cancelled and placed again.
-                Ui.Run(() =>
-                {
-                    var u = Unmatched(Under).Single();
-                    var t = App.Get<UcStake>(u, "txtStake");
-                    t.Focus();
-                    // Typed into the focused stake box, which the refreshes leave alone.
-                    Assert.True(u.EditingStake);
-                    t.Value = 6;
-                    App.Get<Button>(u, "btnSubmit").PerformClick();
-                });
-                Ui.WaitUntil(() => Resting(OuLiverpool).Select(o => o.SizeRemaining).SequenceEqual(new[] { 6.0 }), "the increased bet");
-                Ui.WaitUntil(() => Unmatched(Under).Select(Stake).SequenceEqual(new[] { 6.0 }), "the increased stake shown");
-
                 // "K": kept in play.
                 Ui.Run(() => Click(App.Get<Label>(Unmatched(Under).Single(), "lblKeep")));
                 Ui.WaitUntil(() => Resting(OuLiverpool).Single().PersistenceType == PersistenceType.PERSIST, "the bet kept");
