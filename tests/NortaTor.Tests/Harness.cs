@@ -28,9 +28,6 @@ namespace NortaTor.Tests
         public static void Start()
         {
             if (process != null) return;
-            // Mono's synchronous web requests wait on pool threads for work queued to other pool threads; with the
-            // pump, the tools and the tests' own calls at once, the pool's slow growth stalls them all for 30 s and more.
-            ThreadPool.SetMinThreads(64, 64);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;

@@ -82,7 +82,8 @@ namespace NortaTor.Tests
             return r;
         });
 
-        static double Wallet() => double.Parse(Regex.Match(Ui.Run(() => App.Ctl<UcHideableLabel>("lblWalletUK").Text), @"\d+([.,]\d+)?").Value, CultureInfo.InvariantCulture);
+        /// <summary>The balance in the header; 0 while the label is still empty after the login.</summary>
+        static double Wallet() => double.TryParse(Regex.Match(Ui.Run(() => App.Ctl<UcHideableLabel>("lblWalletUK").Text), @"\d+([.,]\d+)?").Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double w) ? w : 0;
 
         // ---- the exchange as the stand-in has it ------------------------------------------------------------------
 
