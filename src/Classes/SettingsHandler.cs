@@ -556,25 +556,23 @@ namespace NortaTor.Classes
       }
 
 
-      // This removes the old Favourite keys in sequence until it reaches the first empty key, and
-      // then the current tree is written back.
+      // This removes all the old Favourite keys, and then the current tree is written back.
       for (var i = 0; i < 100; i++) {
         var nm =
                         "Favourite" + i.ToString("00");
-        if (ps.GetString(nm) == "")
-          break;
         ps.Remove(nm);
       }
 
-      // The key index is the node's position in the tree. Nodes that are not TreeNodeEvent, or
-      // that have favourites disabled, are not written.
+      // The keys are numbered without gaps, as the load stops at the first empty key. Nodes that
+      // are not TreeNodeEvent, or that have favourites disabled, are not written.
+      var favouriteIndex = 0;
       for (var i = 0; i < frm.tvFavourites.Nodes.Count; i++) {
         var node =
                         frm.tvFavourites.Nodes[i] as TreeNodeEvent;
         if (node != null && node.JsonMenuItemData.IsFavoritesEnabled) {
           // The value is written as "id+name", which is the format the load splits at the first
           // '+'.
-          ps.SetString("Favourite" + i.ToString("00"), string.Format("{0}+{1}",
+          ps.SetString("Favourite" + (favouriteIndex++).ToString("00"), string.Format("{0}+{1}",
                                      node.JsonMenuItemData.Id, node.JsonMenuItemData.Name));
         }
       }
@@ -655,6 +653,7 @@ namespace NortaTor.Classes
         ps.UserNameSetDefault();
         ps.SetString(Props.Login_ApiEndpointDomain, AppData.ApiEndpoint.Domain);
         ps.SetString(Props.Login_Email, pnl.TxtEmailText);
+        ps.SetInt(Props.Login_NacinLogovanja, pnl.ChkLogInBuiltInChecked ? 0 : 1);
         ps.SetBool(Props.Login_UcitajUsername,
                         pnl.ChkRememberUserChecked);
         if (pnl.ChkRememberUserChecked)

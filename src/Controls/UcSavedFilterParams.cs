@@ -16,6 +16,7 @@ namespace NortaTor.Controls
         private void UcSavedFilterParams_Load(object sender, EventArgs e)
         {
             picClose.Left = this.Width - 26;
+            HidePanel();
         }
 
         List<MarketSearch> searches;

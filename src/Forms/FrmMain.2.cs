@@ -808,7 +808,7 @@ namespace NortaTor.Forms
 
 					if(e.KeyCode == Keys.F4 && tcMarkets.SelectedTab != tpMarketHome)
 					{
-						tcMarkets.TabPages.RemoveAt(tcMarkets.SelectedIndex);
+						tcMarkets.CloseTabSaveData(tcMarkets.SelectedTab);
 						e.SuppressKeyPress = e.Handled = true;
 					}
 

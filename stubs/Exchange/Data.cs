@@ -18,6 +18,8 @@ namespace Exchange
         public List<Competition> Competitions = new List<Competition>();
         public List<Event> Events = new List<Event>();
         public List<Market> Markets = new List<Market>();
+        /// <summary>versions.json as the program reads it: earliestVersion, latestVersion, disabledVersions.</summary>
+        public Newtonsoft.Json.Linq.JObject Versions;
 
         /// <summary>Reads the file and fixes every start time relative to t0 (the server's start).</summary>
         public static Data Load(string path, DateTime t0)

@@ -50,6 +50,8 @@ namespace Exchange
                 case "/php/check_subscription_action.php":
                 case "/php/check_subscription_status.php":
                     return Json(new JObject { ["status"] = "REFUSED", ["error"] = "NO_SUBSCRIPTION" }, 403);
+                // Not part of the licence verdict: the version requirements of data.json, for the new-version check.
+                case "/versions.json": return Json(store.Data.Versions);
                 case "/next-update-2": case "/next-update-2/": case "/registration": case "/registration/":
                 case "/pricing-5": case "/pricing-5/": case "/download": case "/download/":
                     return Text(200, "text/html; charset=utf-8", "<!DOCTYPE html><html><head><title>News</title></head><body>" +

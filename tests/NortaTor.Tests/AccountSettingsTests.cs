@@ -412,17 +412,20 @@ namespace NortaTor.Tests
         }
 
         [Fact]
-        public void NewVersionCheck_WithoutAVersionsFileIsSkippedQuietlyAtLogin()
+        public void NewVersionCheck_ReadsTheVendorsVersionsAtLoginAndThisBuildNeedsNoPrompt()
         {
             App.Start();
             if (Ui.Run(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard)) App.LogOut();
             int skipped = System.Text.RegularExpressions.Regex.Matches(AppLog(), "versions.json cannot be downloaded").Count;
+            var read = typeof(AppVersion).GetField("appVersionReq", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            read.SetValue(null, null);
 
             string[] boxes = App.LogIn();
 
             Assert.DoesNotContain(boxes, b => b.StartsWith("Mandatory update") || b.StartsWith("New version"));
             Assert.Equal(FrmMainPrikazEnum.Standard, Ui.Run(() => App.Main.FrmMainPrikaz));
-            Assert.Equal(skipped + 1, System.Text.RegularExpressions.Regex.Matches(AppLog(), "versions.json cannot be downloaded").Count);
+            Assert.Equal(skipped, System.Text.RegularExpressions.Regex.Matches(AppLog(), "versions.json cannot be downloaded").Count);
+            Assert.Equal(AppVersion.AssemblyVersion, System.Version.Parse(((AppVersionRequirements)read.GetValue(null)).LatestVersion));
         }
 
         /// <summary>Clicks a menu item or status-bar item of the main window; returns what escaped to the message loop.</summary>

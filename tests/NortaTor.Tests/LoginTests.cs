@@ -103,6 +103,7 @@ namespace NortaTor.Tests
                 SettingsHandler.LoadSettings(pnl, new ProgramSettings { FilePath = AppData.FolderPath });
                 Assert.Equal("trader1", pnl.TxtUserNameText);
                 Assert.Equal("trader1@example.com", pnl.TxtEmailText);
+                Assert.True(pnl.ChkLogInBuiltInChecked, "the login method kept");
             });
         }
 

@@ -165,10 +165,17 @@ namespace NortaTor.Tests
             Assert.Contains("You cannot close Home tab.", box);
             Assert.Contains(home, Ui.Run(() => tabs.TabPages.Cast<TabPage>().ToList()));
 
-            // Ctrl+F4 closes a market tab.
+            // Ctrl+F4 closes a market tab as "Close" does: the tab visited before it is shown.
+            a = OpenMarket("Soccer", "English Premier League", "Liverpool v Everton", "Match Odds");
             b = OpenMarket("Soccer", "English Premier League", "Liverpool v Everton", "Over/Under 2.5 Goals");
+            Ui.Run(() => Key(App.Main, Keys.Control | (Keys.D1 + tabs.TabPages.IndexOf(a))));
             Ui.Run(() => Key(App.Main, Keys.Control | Keys.F4));
-            Assert.DoesNotContain(b, Ui.Run(() => tabs.TabPages.Cast<TabPage>().ToList()));
+            Ui.Run(() =>
+            {
+                Assert.DoesNotContain(a, tabs.TabPages.Cast<TabPage>());
+                Assert.Equal(b, tabs.SelectedTab);
+                Assert.Equal("Over/Under 2.5 Goals", App.Ctl<Label>("lblMarketName").Text);
+            });
         }
 
         [Fact]
@@ -245,8 +252,14 @@ namespace NortaTor.Tests
             Ui.Run(() => ClickNode(fav, favEvent));
             Ui.WaitUntil(() => fav.SelectedNode?.Text == "Match Odds" && fav.SelectedNode.Parent == favEvent, "Match Odds under the favourite");
 
-            // Kept across logins.
+            // Kept across logins, past a filter group between them (not kept) and a key an earlier save left behind.
+            Ui.Run(() =>
+            {
+                fav.Nodes.Insert(1, new TreeNodeEvent("Soccer/24h"));
+                UserSettings.PS.SetString("Favourite05", "31002002+L Berg v T Okafor");
+            });
             App.LogOut();
+            Assert.Equal("", new BV.Settings.ProgramSettings { FilePath = AppData.FolderPath, User = "trader1" }.GetString("Favourite05"));
             Assert.Empty(Ui.Run(() => fav.Nodes.Cast<TreeNode>().ToList()));
             App.EnsureLoggedIn();
             Assert.Equal(new[] { "Spanish La Liga", "J Hartley v M Costa" }, Ui.Run(() => Texts(fav.Nodes)));
