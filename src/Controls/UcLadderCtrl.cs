@@ -53,6 +53,8 @@ namespace NortaTor.Controls
 
     private const int WM_NCLBUTTONDOWN = 0xA1;
     private const int HT_CAPTION = 0x2;
+    // user32 is there only on Windows; elsewhere (Mono) the floating window's managed drag moves it.
+    private static bool HasUser32 => Environment.OSVersion.Platform == PlatformID.Win32NT;
 
     /// <summary>
     /// -1 means no runner assigned yet; NoviPodaci takes the selection and handicap from the first
@@ -437,7 +439,7 @@ namespace NortaTor.Controls
     }
     protected void PnlGornji_MouseDown(MouseButtons mouseButton)
     {
-      if (JeProzor && mouseButton == MouseButtons.Left)
+      if (JeProzor && HasUser32 && mouseButton == MouseButtons.Left)
       {
         // Releasing capture and sending a caption hit to the floating window lets the user drag it
         // by this area.
@@ -447,7 +449,7 @@ namespace NortaTor.Controls
     }
     protected void LblMarketName_MouseDown(MouseButtons mouseButton)
     {
-      if (JeProzor && mouseButton == MouseButtons.Left)
+      if (JeProzor && HasUser32 && mouseButton == MouseButtons.Left)
       {
         ReleaseCapture();
         SendMessage(Parent.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
@@ -547,6 +549,11 @@ namespace NortaTor.Controls
       };
       lbl.MouseDown += (s, e) => LblMarketName_MouseDown(e.Button);
       pnlTop.Controls.Add(lbl);
+      if (!HasUser32)
+      {
+        Prozor.DragBy(pnlTop);
+        Prozor.DragBy(lbl);
+      }
     }
 
     #region Metode za obradu stake

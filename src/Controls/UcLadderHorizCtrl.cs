@@ -136,6 +136,10 @@ namespace NortaTor.Controls
                 btnFloat.Image = Properties.Resources.ladder_runner_dock_w_15;
                 btnFloat.BackColorUp = btnTopMost.BackColorUp = btnClose.BackColorUp = btnClose.BackColor = btnTopMost.BackColor = btnFloat.BackColor = Utils.BackgroundColorDark;
                 PovisiPnlTop(pnlTop, btnTopMost.Left);
+                // Mono leaves the pin and close buttons under the bar PovisiPnlTop adds; brought to
+                // the front, they are on top of it again.
+                btnTopMost.BringToFront();
+                btnClose.BringToFront();
             }
             else
             {

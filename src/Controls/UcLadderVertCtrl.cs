@@ -92,9 +92,13 @@ namespace NortaTor.Controls
 			this.txtStake.Font = Fonts.Bolded(Fonts.FntSansSerifM);
             this.ScrollStapici.Left = GrafStapiciRunnera.SirinaDelaStubici + 1;
             var font = Fonts.FntSansSerifS;
+            // Mono draws a button's caption only when its line fits 4 px inside each edge, so the
+            // buttons and their two rows are 22 px high.
+            this.tlpStakes.Height = 46;
             foreach (var button in this.tlpStakes.Controls.OfType<Button>())
             {
                 button.Font = font;
+                button.Height = 22;
             }
 
             this.pnlUnmatched.AdjustControl(lowRes);
@@ -113,6 +117,10 @@ namespace NortaTor.Controls
                 this.btnClose.BackColor = this.btnFloat.BackColor = this.btnTopMost.BackColor =
                     this.btnClose.BackColorUp = this.btnTopMost.BackColorUp = this.btnFloat.BackColorUp = Utils.BackgroundColorDark;
                 this.PovisiPnlTop(this.pnlTop, this.btnTopMost.Left);
+                // Mono leaves the pin and close buttons under the bar PovisiPnlTop adds; brought to
+                // the front, they are on top of it again.
+                this.btnTopMost.BringToFront();
+                this.btnClose.BringToFront();
             }
             else
             {

@@ -336,8 +336,9 @@ namespace NortaTor.Controls
         private void BtnShare_VisibleChanged(object sender, EventArgs e)
         {
             // pnlData stretches up to the share button when it is visible, otherwise up to the bet
-            // buttons, with a 5 px gap.
-            pnlData.Width = (btnShare.Visible ? btnShare.Left : Width - pnlBetButtons.Width) - pnlData.Left - 5;
+            // buttons, with a 5 px gap. The button's X is taken as AdjustControl places it: when it
+            // is shown, the row's layout has not moved it there yet.
+            pnlData.Width = (btnShare.Visible ? Width - pnlBetButtons.Width - btnShare.Width - 10 : Width - pnlBetButtons.Width) - pnlData.Left - 5;
         }
 
         public bool BtnShareVisible => btnShare.Visible;

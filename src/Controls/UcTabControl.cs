@@ -193,6 +193,9 @@ namespace NortaTor.Controls
                     {
                         middleButtonDown = true;
                         CloseTabSaveData(tp);
+                        // Mono's TabControl would select the tab that now lies under the pointer,
+                        // not the last visited one that CloseTabSaveData selected.
+                        return;
                     }
                 }
             }

@@ -76,10 +76,13 @@ namespace NortaTor.Controls
         {
             // The Panel is resized on each paint to cover the box. The Panel's X of 2 and the
             // text's X of -2 put the text at the box's left edge.
-            waterMarkContainer.Location = new Point(2, 0);
-            waterMarkContainer.Height = this.Height;
-            waterMarkContainer.Width = this.Width;
-            waterMarkContainer.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            // The painted Panel is the sender: a paint can still be queued for a Panel that
+            // RemoveWaterMark has already dropped.
+            Panel paintedContainer = (Panel)sender;
+            paintedContainer.Location = new Point(2, 0);
+            paintedContainer.Height = this.Height;
+            paintedContainer.Width = this.Width;
+            paintedContainer.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             // Focused means the active colour, otherwise the plain colour.
             if (ContainsFocus)
                 waterMarkBrush = new SolidBrush(_waterMarkActiveColor);

@@ -13,9 +13,10 @@ namespace NortaTor.Forms
 {
     /// <summary>
     /// One runner's ladder in its own borderless window. The ladder is the window's only child,
-    /// so its own pin, close and drag buttons act on the window.
+    /// so its own pin, close and drag buttons act on the window; the floating windows' own top
+    /// panel is not shown.
     /// </summary>
-    public class FrmLadderRunnerFloating : Form, IFrmRunnerFloat
+    public class FrmLadderRunnerFloating : BaseFrmFloating, IFrmRunnerFloat
     {
         static FrmLadderRunnerFloating()
         {
@@ -51,6 +52,8 @@ namespace NortaTor.Forms
 
             SuspendLayout();
             FormBorderStyle = FormBorderStyle.None;
+            PnlTopVisible = false;
+            Padding = new Padding(0);
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;
             Location = new Point(Cursor.Position.X - 20, Cursor.Position.Y - 10);
@@ -87,7 +90,7 @@ namespace NortaTor.Forms
             LadderCtrl.NoviPodaci(runner, mb);
         }
 
-        public void AdjustForm()
+        public override void AdjustForm()
         {
             LadderCtrl.AdjustControl(Utils.SmallCtrls);
             // A vertical ladder has a fixed width, and the window follows it.

@@ -651,16 +651,26 @@ namespace NortaTor.Forms
 			tcMarkets.CloseTabSaveData(tcMarkets.SelectedTab);
 		}
 
+		// The favourite chosen before the key: Mono's TreeView moves the selection on an arrow key
+		// before it raises KeyDown.
+		TreeNode favouriteBeforeKey;
+
+		void TvFavourites_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		{
+			favouriteBeforeKey = tvFavourites.SelectedNode;
+		}
+
 		void TvFavourites_KeyDown(object sender, KeyEventArgs e)
 		{
 			TreeNode selected = tvFavourites.SelectedNode;
 			// move up/down/right/left
-			if(e.Control && tvFavourites.SelectedNode != null && tvFavourites.SelectedNode.Level == 0)
+			if(e.Control && favouriteBeforeKey != null && favouriteBeforeKey.Level == 0)
 			{
 				// Ctrl with arrow keys reorders top-level favourites: Up and Down move one place,
 				// Left and Right move to the first or last place. The node is removed and inserted
 				// again, then selected again.
-				int index = tvFavourites.SelectedNode.Index;
+				selected = favouriteBeforeKey;
+				int index = selected.Index;
 
 				if(e.KeyCode == Keys.Down && index < tvFavourites.Nodes.Count - 1)
 				{
@@ -676,14 +686,14 @@ namespace NortaTor.Forms
 					tvFavourites.SelectedNode = selected;
 				}
 
-				if(e.KeyCode == Keys.Right && tvFavourites.SelectedNode.Index != tvFavourites.Nodes.Count - 1)
+				if(e.KeyCode == Keys.Right && selected.Index != tvFavourites.Nodes.Count - 1)
 				{
 					tvFavourites.Nodes.Remove(selected);
 					tvFavourites.Nodes.Insert(tvFavourites.Nodes.Count, selected);
 					tvFavourites.SelectedNode = selected;
 				}
 
-				if(e.KeyCode == Keys.Left && tvFavourites.SelectedNode.Index != 0)
+				if(e.KeyCode == Keys.Left && selected.Index != 0)
 				{
 					tvFavourites.Nodes.Remove(selected);
 					tvFavourites.Nodes.Insert(0, selected);

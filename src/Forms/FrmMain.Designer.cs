@@ -1266,6 +1266,7 @@ namespace NortaTor.Forms
             this.tvFavourites.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.Tv_AfterExpand);
             this.tvFavourites.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.Tv_NodeMouseClick);
             this.tvFavourites.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TvFavourites_KeyDown);
+            this.tvFavourites.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.TvFavourites_PreviewKeyDown);
             this.tvFavourites.MouseEnter += new System.EventHandler(this.Tv_MouseEnter);
             this.tvFavourites.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TvFavourites_MouseDown);
             // 

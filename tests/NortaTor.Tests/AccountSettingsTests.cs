@@ -147,6 +147,17 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => App.Get<Label>(frm.LadderCtrl, "lblTotalMatched").Text.StartsWith("Total matched: "), "total matched in the floating ladder");
                 Ui.Run(() => Assert.Equal(47972, frm.LadderCtrl.MarketBook.Runners.Single(r => r.SelectionId == 47972).SelectionId));
 
+                // Its header bar moves it.
+                Ui.Run(() =>
+                {
+                    var bar = App.Get<Panel>(frm.LadderCtrl, "pnlTop").Controls.OfType<Label>().Single(l => l.Text == frm.LadderCtrl.MarketName);
+                    var from = frm.Location;
+                    var grip = bar.PointToScreen(new System.Drawing.Point(5, 5));
+                    Mouse(bar, "MouseDown", grip);
+                    Mouse(bar, "MouseMove", new System.Drawing.Point(grip.X + 40, grip.Y + 30));
+                    Mouse(bar, "MouseUp", new System.Drawing.Point(grip.X + 40, grip.Y + 30));
+                    Assert.Equal(new System.Drawing.Point(from.X + 40, from.Y + 30), frm.Location);
+                });
                 Ui.Run(() => Click(App.Get<Control>(frm.LadderCtrl, "btnTopMost")));
                 Ui.Run(() => Assert.True(frm.TopMost));
                 Ui.Run(() => Click(App.Get<Control>(frm.LadderCtrl, "btnClose")));

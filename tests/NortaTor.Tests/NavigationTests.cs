@@ -19,7 +19,12 @@ namespace NortaTor.Tests
         static void ClickNode(TreeView tv, TreeNode n, MouseButtons b = MouseButtons.Left) =>
             Raise(tv, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(n, b, 1, 0, 0));
 
-        static void Key(Control c, Keys keys) => Raise(c, "OnKeyDown", new KeyEventArgs(keys));
+        /// <summary>A key press as the message loop delivers it: PreviewKeyDown, then KeyDown.</summary>
+        static void Key(Control c, Keys keys)
+        {
+            Raise(c, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(keys));
+            Raise(c, "OnKeyDown", new KeyEventArgs(keys));
+        }
 
         static TreeView Tv(string name) => App.Ctl<TreeView>(name);
 
@@ -169,6 +174,23 @@ namespace NortaTor.Tests
             b = OpenMarket("Soccer", "English Premier League", "Liverpool v Everton", "Over/Under 2.5 Goals");
             Ui.Run(() => Key(App.Main, Keys.Control | Keys.F4));
             Assert.DoesNotContain(b, Ui.Run(() => tabs.TabPages.Cast<TabPage>().ToList()));
+
+            // The close image of the shown tab returns to the tab visited before it, not to the one sliding under the pointer.
+            a = OpenMarket("Soccer", "English Premier League", "Liverpool v Everton", "Match Odds");
+            b = OpenMarket("Soccer", "English Premier League", "Liverpool v Everton", "Over/Under 2.5 Goals");
+            Ui.Run(() =>
+            {
+                Key(App.Main, Keys.Control | Keys.D1);
+                tabs.SelectedTab = a;
+                var r = tabs.GetTabRect(tabs.TabPages.IndexOf(a));
+                var p = new System.Drawing.Point(r.Right - 6, r.Y + r.Height / 2);
+                Raise(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Raise(tabs, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Assert.DoesNotContain(a, tabs.TabPages.Cast<TabPage>());
+                Assert.Equal(home, tabs.SelectedTab);
+                tabs.SelectedTab = b;
+                Key(App.Main, Keys.Control | Keys.F4);
+            });
         }
 
         [Fact]
@@ -232,10 +254,13 @@ namespace NortaTor.Tests
                 App.Ctl<Button>("btnFavouritesAdd").PerformClick();
                 Assert.Equal(new[] { "J Hartley v M Costa", "Spanish La Liga" }, Texts(fav.Nodes));
 
-                // Ctrl+Left moves the group first. (Ctrl+Up/Down: Mono's tree moves the selection before the
-                // program sees the key, so they move the neighbour's selection instead.)
+                // Ctrl+Up and Ctrl+Down move the chosen favourite one place, Ctrl+Left moves it first.
                 Key(App.Main, Keys.Control | Keys.A);
                 fav.SelectedNode = fav.Nodes[1];
+                Key(fav, Keys.Control | Keys.Up);
+                Assert.Equal(new[] { "Spanish La Liga", "J Hartley v M Costa" }, Texts(fav.Nodes));
+                Key(fav, Keys.Control | Keys.Down);
+                Assert.Equal(new[] { "J Hartley v M Costa", "Spanish La Liga" }, Texts(fav.Nodes));
                 Key(fav, Keys.Control | Keys.Left);
                 Assert.Equal(new[] { "Spanish La Liga", "J Hartley v M Costa" }, Texts(fav.Nodes));
             });
@@ -391,8 +416,11 @@ namespace NortaTor.Tests
                 App.Ctl<Button>("btnFavouritesClearAll").PerformClick();
             });
 
-            // Text alone: only the events it names.
+            // Text alone: only the events it names. Text typed into the empty box leaves no error behind.
+            int errors = Ui.Errors.Count;
             FillFilter("Everton");
+            Ui.Run(() => Application.DoEvents());
+            Assert.Equal(errors, Ui.Errors.Count);
             SearchWithEnter();
             Ui.Run(() =>
             {

@@ -535,7 +535,7 @@ namespace NortaTor.F.DutchBook
         TextAlign = ContentAlignment.MiddleCenter,
         Font = Fonts.Bolded(Fonts.FntSansSerifM),
         Location = new Point(0, smallCtrls ? 11 : 15),
-        Size = new Size(this.pnlPrice.ClientSize.Width - 25, 16),
+        Size = new Size(this.pnlPrice.ClientSize.Width - 25, 17),
         Visible = false
       };
       this.pnlPrice.Controls.Add((Control) this.lblPrice);
@@ -1137,7 +1137,7 @@ namespace NortaTor.F.DutchBook
       this.lblStake.Location = new Point(0, 15);
       this.lblStake.Margin = new Padding(0);
       this.lblStake.Name = "lblStake";
-      this.lblStake.Size = new Size(97, 16);
+      this.lblStake.Size = new Size(97, 17);
       this.lblStake.TabIndex = 0;
       this.lblStake.Text = "label1";
       this.lblStake.TextAlign = ContentAlignment.MiddleCenter;
@@ -1166,7 +1166,7 @@ namespace NortaTor.F.DutchBook
       this.lblProfit.Location = new Point(2, 14);
       this.lblProfit.Margin = new Padding(0);
       this.lblProfit.Name = "lblProfit";
-      this.lblProfit.Size = new Size(97, 16);
+      this.lblProfit.Size = new Size(97, 17);
       this.lblProfit.TabIndex = 2;
       this.lblProfit.TextAlign = ContentAlignment.MiddleCenter;
       this.lblProfit.Visible = false;

@@ -178,6 +178,16 @@ namespace NortaTor.Forms.FloatForms
 
         #region Drag and resize
 
+        /// <summary>
+        /// Lets a control in the window's content drag the window as the top panel does.
+        /// </summary>
+        public void DragBy(Control header)
+        {
+            header.MouseDown += Top_MouseDown;
+            header.MouseMove += Top_MouseMove;
+            header.MouseUp += Top_MouseUp;
+        }
+
         private void Top_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left)
