@@ -62,9 +62,8 @@ namespace NortaTor.Classes {
                 }
             }
             else {
-                // The first value added for a pair does not raise HasValueChanged. Only later
-                // updates do.
                 lmsItems.Add(l);
+                HasValueChanged?.Invoke(null, EventArgs.Empty);
             }
         }
 

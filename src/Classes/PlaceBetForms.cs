@@ -137,7 +137,7 @@ namespace NortaTor.Classes
 
         // https://developer.betfair.com/sports-exchange-api/best-practices/
         //resilience/#placing-orders-in-the-play
-        public static async void SimultaneousSubmitOrders(FrmMain frmMain, int inPlayDelay)
+        public static async Task SimultaneousSubmitOrders(FrmMain frmMain, int inPlayDelay)
         {
             try
             {

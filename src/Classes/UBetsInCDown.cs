@@ -77,13 +77,13 @@ namespace NortaTor.Classes
                 bets.Add(ubic);
                 // CheckToInterval reads the first bet, which is the oldest only because bets are
                 // appended in order. If it has already expired the result is zero or negative and
-                // the timer is not started.
+                // the timer starts with the extra 100 ms alone.
                 int timInterval = CheckToInterval();
-                if (!timRemoveUBICs.Enabled && timInterval > 0)
+                if (!timRemoveUBICs.Enabled)
                 {
                     // The extra 100 ms makes the first tick land after the deadline, so RemoveAll
                     // does find the bet expired.
-                    timRemoveUBICs.Interval = timInterval + 100;
+                    timRemoveUBICs.Interval = Math.Max(timInterval, 0) + 100;
                     timRemoveUBICs.Enabled = true;
                 }
                 InPlayUBetPlaced?.Invoke(null, ub);
@@ -152,9 +152,9 @@ namespace NortaTor.Classes
 
         public static async Task CancelIN(string mid, IEnumerable<PlaceInstructionReport> succReps)
         {
-            // This exits early unless cancel-all is active, with one exception: an empty report
-            // list falls through and sends a cancel with no bet IDs.
-            if (!CancelAlll && succReps.Count() > 0)
+            // This exits early unless cancel-all is active and some reports succeeded, so a cancel
+            // with no bet IDs (which cancels all) is never sent.
+            if (!CancelAlll || succReps.Count() == 0)
                 return;
 
             try

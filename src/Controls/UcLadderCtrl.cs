@@ -370,6 +370,7 @@ namespace NortaTor.Controls
     }
     public static void UcitajStakeoveIzSettings(UcLadderPanel pnlLadder, StakeLiability stakeLiab)
     {
+      Array.Copy(stakeLiab == StakeLiability.Stake ? UserSettings.Stakes : UserSettings.Liabs, stakes, stakes.Length);
       RefreshAllStakes(pnlLadder, stakeLiab);
     }
     private static void RefreshAllStakes(UcLadderPanel pnlLadder, StakeLiability stakeLiab)

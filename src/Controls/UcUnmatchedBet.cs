@@ -99,6 +99,7 @@ namespace NortaTor.Controls
                 stakeFromBF = ub.Size;
                 oldStake = ub.Size;
                 lblRunnerName.Text = ub.RunnerName;
+                lblBackLay.Text = Side.ToString();
 
                 lblCurrencySign.Text = UserSettings.CurrencySign;
                 countDowner.SecondsToCount = inPlayDelay;
@@ -494,11 +495,14 @@ namespace NortaTor.Controls
 
         private async void Submit()
         {
-            if (Price == oldPrice) // ako se odds promenio centralnim klikom, cena stake-a ostaje nepromenjena, tako da ne mozes znati da li je povecan/smanjen, pa je promena Stake-a ignorisana
+            // Taken before the first await: the orders refresh (NoviPodaci) may reset the boxes
+            // while the cancel is awaited.
+            double price = Price, stake = Stake;
+            if (price == oldPrice) // ako se odds promenio centralnim klikom, cena stake-a ostaje nepromenjena, tako da ne mozes znati da li je povecan/smanjen, pa je promena Stake-a ignorisana
             {
                 // An increase is a cancel followed by a new order at the same price for the full
                 // new stake.
-                if (Stake > oldStake)
+                if (stake > oldStake)
                 {
                     CancelInstruction cancelInst = new CancelInstruction { BetId = BetId };
                     {
@@ -517,13 +521,15 @@ namespace NortaTor.Controls
                                 LimitOrder = new LimitOrder
                                 {
                                     PersistenceType = KeepTheBet ? PersistenceType.PERSIST : PersistenceType.LAPSE,
-                                    Price = Price,
-                                    Size = Stake
+                                    Price = price,
+                                    Size = stake
                                 }
                             };
 
-                            // The countdown placeholder is registered, and this row hidden, before
-                            // the place request is sent.
+                            // The countdown placeholder is registered, with the submitted values
+                            // put back in the boxes it reads, and this row hidden, before the
+                            // place request is sent.
+                            (Price, Stake) = (price, stake);
                             PokreniOdbrojavanje(CDownAction.Place);
                             PlaceExecutionReport placeRep =
                                 await Task.Run(() => BfDataSupplier.AsyncClient.PlaceOrder(MarketId, placeInst));
@@ -531,11 +537,11 @@ namespace NortaTor.Controls
                     }
                 }
 
-                if (Stake < oldStake)
-                    ReductSizeBetAsync(oldStake - Stake);
+                if (stake < oldStake)
+                    ReductSizeBetAsync(oldStake - stake);
             }
 
-            if (Stake == oldStake)
+            if (stake == oldStake)
                 ReplaceBetAsync();
             frmMain.RefreshWalletReq();
         }

@@ -34,6 +34,7 @@ namespace NortaTor.Controls
 		Panel pnlRight;
 		UcPicBoxButton btnSubmit;
 		Label lblKeep;
+		Panel filler;
 
 		public UcUnmatchedSmall(UnmatchedBet ubet, UcOrderSmallType ctrlType)
 		{
@@ -134,7 +135,7 @@ namespace NortaTor.Controls
 			else
 			{
 				btnCancel.Visible = pnlRunner.Visible = pnlRight.Visible = lblCurrency.Visible = ucStake.Visible = lblAt.Visible = ucOdds.Visible = false;
-				var filler = new Panel() { Dock = DockStyle.Fill };
+				filler = new Panel() { Dock = DockStyle.Fill };
 				Controls.Add(filler);
 				chkCancelASAP.Text = "x";
 				chkCancelASAP.Anchor = AnchorStyles.Left;
@@ -232,10 +233,10 @@ namespace NortaTor.Controls
 			// zato se uklanja sa ekrana posle 3 sekunde
 
 			// postoje hanger-ons
-			if (IsInCDown)
+			if (IsInCDownHangerOn)
 			{
-				// A row still counted as in countdown is disposed after 3 seconds so it cannot
-				// linger and clash with matching.
+				// A row still hanging on after its countdown is disposed after 3 seconds so it
+				// cannot linger and clash with matching.
 				var timer = new Timer() { Enabled = true, Interval = 3000 };
 				timer.Tick += TimNoHangersOn_Tick;
 			}
@@ -248,7 +249,7 @@ namespace NortaTor.Controls
 			t.Stop();
 			t.Tick -= TimNoHangersOn_Tick;
 
-			if (IsInCDown)
+			if (IsInCDownHangerOn)
 			{
 				Dispose();
 			}
@@ -295,11 +296,14 @@ namespace NortaTor.Controls
 				StopCDown();
 				await NoviPodaci(ubet);
 				SuspendLayout();
-				if (CtrlType == UcOrderSmallType.Grid)
+				if (CtrlType != UcOrderSmallType.FloatingGrid)
 				{
-					// Only the Grid type hid these panels when the countdown began, so only it
-					// restores them here.
-					ucOdds.Visible = ucStake.Visible = lblAt.Visible = lblCurrency.Visible = pnlRight.Visible = btnCancel.Visible = pnlRunner.Visible = true;
+					// Every type but FloatingGrid hid these panels and added the filler when the
+					// countdown began, so they are restored here; the Ladder type never shows its
+					// runner panel.
+					ucOdds.Visible = ucStake.Visible = lblAt.Visible = lblCurrency.Visible = pnlRight.Visible = btnCancel.Visible = true;
+					pnlRunner.Visible = CtrlType == UcOrderSmallType.Grid;
+					Controls.Remove(filler);
 				}
 				chkCancelASAP.Visible = false;
 				UcStake.Enabled = UcOdds.Enabled = BtnCancel.Enabled = BtnSubmit.Enabled = LblKeepTheBet.Enabled = true;

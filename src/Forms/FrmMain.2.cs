@@ -643,7 +643,7 @@ namespace NortaTor.Forms
 
 		public void CancelAllBets()
 		{
-			btnBetsCancelAll.PerformClick();
+			BtnBetsCancelAll_MouseDown(btnBetsCancelAll, null);
 		}
 
 		void CloseToolStripMenuItem_Click(object sender, EventArgs e)
@@ -756,7 +756,7 @@ namespace NortaTor.Forms
 
 			if(e.KeyCode == Keys.F1)
 			{
-				btnBetsCancelAll.PerformClick();
+				CancelAllBets();
 				e.SuppressKeyPress = e.Handled = true;
 			}
 

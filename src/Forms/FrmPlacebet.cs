@@ -136,6 +136,9 @@ namespace NortaTor.Forms
       {
         ucStakeLiab.Value = UserSettings.StakeLiability;
       }
+      // Assigning the value the switch already has raises no change event, so the presets are
+      // filled here.
+      UcStakeLiability_ValueChanged(this, EventArgs.Empty);
       var val = EMI.ManualStakeZaRunnera(m_selectionID);
 
       // A saved manual stake wins only when SaveManualStake is on. Otherwise the per-runner
@@ -316,20 +319,21 @@ namespace NortaTor.Forms
       // submit.
       if (m_brojKlikovaNaSubmit > 0) return;
       // This is set before any branch. BtnSubmit_Click then skips the second Submit that follows a
-      // MouseDown on the same button. The linked branch below never clears it again.
+      // MouseDown on the same button. Every way out that leaves the window open clears it again.
       submitted = true;
       if (chkSimultaneousSubmit.Checked)
       {
         // With "Link bet" checked, this window places nothing itself. PlaceBetForms submits every
         // linked window together, using this window's in-play delay.
-        PlaceBetForms.SimultaneousSubmitOrders(frmMain, inPlayDelay);
+        await PlaceBetForms.SimultaneousSubmitOrders(frmMain, inPlayDelay);
+        submitted = false;
         return;
       }
 
       ucOdds1.UcitajValue();
       var price = ucOdds1.Value;
       var stakeP = Utils.StakeParse(txtStake);
-      if (stakeP == null) return;
+      if (stakeP == null) { submitted = false; return; }
       // The window is hidden while the order is in flight. A failed placement shows it again and
       // re-enables submitting. A successful one closes it.
       Visible = false;

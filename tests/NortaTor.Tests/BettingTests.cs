@@ -485,6 +485,20 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => Resting(OuLiverpool).Single().SizeRemaining == 3, "the reduced bet");
                 Ui.WaitUntil(() => Unmatched(Under).Select(Stake).SequenceEqual(new[] { 3.0 }), "the reduced stake shown");
 
+                // A bigger stake: cancelled and placed again.
+                Ui.Run(() =>
+                {
+                    var u = Unmatched(Under).Single();
+                    var t = App.Get<UcStake>(u, "txtStake");
+                    t.Focus();
+                    // Typed into the focused stake box, which the refreshes leave alone.
+                    Assert.True(u.EditingStake);
+                    t.Value = 6;
+                    App.Get<Button>(u, "btnSubmit").PerformClick();
+                });
+                Ui.WaitUntil(() => Resting(OuLiverpool).Select(o => o.SizeRemaining).SequenceEqual(new[] { 6.0 }), "the increased bet");
+                Ui.WaitUntil(() => Unmatched(Under).Select(Stake).SequenceEqual(new[] { 6.0 }), "the increased stake shown");
+
                 // "K": kept in play.
                 Ui.Run(() => Click(App.Get<Label>(Unmatched(Under).Single(), "lblKeep")));
                 Ui.WaitUntil(() => Resting(OuLiverpool).Single().PersistenceType == PersistenceType.PERSIST, "the bet kept");
@@ -631,6 +645,72 @@ namespace NortaTor.Tests
                 });
             }
             finally { Ui.Run(() => f.Close()); }
+        }
+
+        // ---- Rules of placing and managing bets that once failed ----------------------------------------------
+
+        [Fact]
+        public void BetRules_PresetsSideLabelCancelsKeysCountdownsLmsAndTheSameOrder()
+        {
+            Open(OuLiverpool, PrikazMarketa.LadderVert);
+            try
+            {
+                // The ladder's stake presets are the user's stakes.
+                Ui.Run(() => Assert.Equal(UserSettings.Stakes, Enumerable.Range(0, 10).Select(i => App.Get<Button>(Ladder(Under), "btnStake" + i).Text)));
+                Ui.Run(() => { SetLadderStake(Ladder(Under), 2); App.LadderClick(Ladder(Under), 1, 1.9); });
+                Ui.WaitUntil(() => Unmatched(Under).Any(u => Odds(u) == 1.9), "the resting lay");
+                Ui.Run(() => Assert.Equal("LAY", App.Get<Label>(Unmatched(Under).Single(), "lblBackLay").Text));
+
+                // The same order read twice is one order: not new to the stop loss's last pass.
+                var pass = new Classes.BettingTools.PoslednjaObrada();
+                pass.Sacuvaj(Resting(OuLiverpool));
+                Assert.False(pass.NoviOrder(Resting(OuLiverpool).Single()));
+
+                // No successful linked report: nothing is cancelled.
+                Ui.Run(() => UBetsInCDown.CancelIN(OuLiverpool, new List<PlaceInstructionReport>())).Wait();
+                Assert.Single(Resting(OuLiverpool));
+
+                // A pre-play change leaves no countdown entry behind.
+                Ui.Run(() => { App.Get<UcOdds>(Unmatched(Under).Single(), "ucOdds").Value = 1.95; App.Get<Button>(Unmatched(Under).Single(), "btnSubmit").PerformClick(); });
+                Ui.WaitUntil(() => Unmatched(Under).Any(u => Odds(u) == 1.95) && UBetsInCDown.Count == 0, "the moved bet and no countdown entry");
+
+                // F1 does what the red C does.
+                Ui.Run(() => typeof(FrmMain).GetMethod("FrmMain_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(App.Main, new object[] { App.Main, new KeyEventArgs(Keys.F1) }));
+                Ui.WaitUntil(() => Unmatched(Under).Count == 0 && Resting(OuLiverpool).Count == 0, "the bet cancelled by F1");
+
+                // A runner's first matched stake lights the LMS buttons already open.
+                bool lms = false;
+                EventHandler lit = (o, e) => lms = true;
+                Ui.Run(() =>
+                {
+                    LMS.HasValueChanged += lit;
+                    LMS.SetValue(new List<MatchedBet> { new MatchedBet("1", "1.999999999", Under, 0, "Under 2.5 Goals", Side.BACK, 2, 2.0, DateTime.Now) });
+                    LMS.HasValueChanged -= lit;
+                });
+                Assert.True(lms);
+
+                // The place-bet window shows the user's stakes, and after an empty stake Enter submits again.
+                Open(OuLiverpool, PrikazMarketa.Grid);
+                var f = PlaceBetWindow(Under, Side.LAY);
+                Ui.Run(() => Assert.Equal(UserSettings.Stakes, Enumerable.Range(1, 10).Select(i => App.Get<Button>(f, "btnStake" + i).Text)));
+                Ui.Run(() => App.Get<TextBox>(f, "txtStake").Text = "");
+                Ui.Post(() => App.Get<Button>(f, "btnSubmit").PerformClick());
+                Ui.WaitUntil(() => Ui.CloseMessageBox() != null, "the missing stake's message");
+                Ui.WaitUntil(() => !App.Get<bool>(f, "submitted"), "the window ready to submit again");
+                Ui.Run(() => { App.Get<TextBox>(f, "txtStake").Text = "2"; App.Get<UcOdds>(f, "ucOdds1").Value = 1.5; App.Get<Button>(f, "btnSubmit").PerformClick(); });
+                Ui.WaitUntil(() => f.IsDisposed && Resting(OuLiverpool).Count == 1, "the bet placed on Enter");
+
+                // In play, the row under the ladder shows its odds and stake again once its countdown ends.
+                Open(TennisInPlay, PrikazMarketa.LadderVert);
+                Ui.Run(() => { SetLadderStake(Ladder(Hartley), 2); App.LadderClick(Ladder(Hartley), 1, 1.5); });
+                Ui.WaitUntil(() => Ladder(Hartley).PnlUnmatched.Controls.OfType<UcUnmatchedSmall>().Any(r => r.UBet.Price == 1.5
+                    && !r.IsInCDown && App.Get<UcOdds>(r, "ucOdds").Visible && App.Get<UcStake>(r, "ucStake").Visible), "the row's odds and stake");
+            }
+            finally
+            {
+                CancelResting(OuLiverpool);
+                CancelResting(TennisInPlay);
+            }
         }
     }
 }

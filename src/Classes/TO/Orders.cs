@@ -126,6 +126,20 @@ namespace NortaTor.Classes.TO
         }
 
         /// <summary>
+        /// The same bet: the same bet id and price and size, however often it is read. Practice
+        /// mode's matched parts share their bet's id but not its size.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is CurrentOrderSummary o && BetId == o.BetId && Equals(PriceSize, o.PriceSize);
+        }
+
+        public override int GetHashCode()
+        {
+            return BetId.GetHashCode();
+        }
+
+        /// <summary>
         /// A deep copy: the copy's PriceSize can be changed on its own.
         /// </summary>
         public CurrentOrderSummary Copy()
