@@ -139,7 +139,7 @@ namespace NortaTor.Tests
             // A number seen from outside above the counter raises it, so it is never handed out again.
             int above = CustOrdRef.OrdCount + 50;
             Assert.Equal(above, CustOrdRef.UzmiCORN("ORD:" + above));
-            Assert.Equal(above, CustOrdRef.OrdCount);
+            Assert.Equal("ORD:" + (above + 1), CustOrdRef.GenerisiStavku());
         }
 
         #endregion

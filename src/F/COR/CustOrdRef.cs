@@ -174,10 +174,11 @@ namespace NortaTor.F.COR
                 return -1;
 
             // Throws FormatException for a non-numeric number; when the tag is "ORD" a higher
-            // parsed value raises OrdCount, so new items never reuse a number seen from outside.
+            // parsed value raises OrdCount past it, so new items never reuse a number seen from
+            // outside.
             var corn = int.Parse(stavka.Split(':')[1]);
-            if (oznaka == CORdefaultKey && corn > OrdCount)
-                OrdCount = corn;
+            if (oznaka == CORdefaultKey && corn >= OrdCount)
+                OrdCount = corn + 1;
 
             return corn;
         }
