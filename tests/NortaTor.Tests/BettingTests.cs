@@ -378,8 +378,9 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => Unmatched(Berg).Any(), "the resting back");
                 var btnShare = Ui.Run(() => App.Get<Button>(Row(Berg), "btnShare"));
                 Ui.WaitUntil(() => btnShare.Visible && btnShare.Tag is UnmatchedBet ub && ub.Side == Side.LAY && IfWin(Berg) > 5, "the Share button");
-                // The row's data (last traded price, matched, float button) reaches up to it, 5 px short.
-                Ui.Run(() => Assert.Equal(btnShare.Left - 5, App.Get<Panel>(Row(Berg), "pnlData").Right));
+                // The row's data (last traded price, matched, float button) reaches up to it, 5 px short (in a row too
+                // narrow for both, the data has no width left).
+                Ui.Run(() => { var data = App.Get<Panel>(Row(Berg), "pnlData"); Assert.Equal(Math.Max(btnShare.Left - 5, data.Left), data.Right); });
 
                 Ui.Run(() => btnShare.PerformClick());
 
