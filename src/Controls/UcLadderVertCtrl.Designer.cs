@@ -499,7 +499,7 @@ namespace NortaTor.Controls
             this.lblWhatIf.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblWhatIf.Location = new System.Drawing.Point(252, 35);
             this.lblWhatIf.Name = "lblWhatIf";
-            this.lblWhatIf.Size = new System.Drawing.Size(78, 13);
+            this.lblWhatIf.Size = new System.Drawing.Size(78, 14);
             this.lblWhatIf.TabIndex = 50;
             this.lblWhatIf.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
