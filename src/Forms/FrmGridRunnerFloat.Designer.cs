@@ -39,6 +39,7 @@ namespace NortaTor.Forms
             // 
             // pnlHeader
             // 
+            this.pnlHeader.BackColor = System.Drawing.SystemColors.Control;
             this.pnlHeader.Controls.Add(this.btnOCB);
             this.pnlHeader.Controls.Add(this.ucTimeToStart);
             this.pnlHeader.Controls.Add(this.btnDutchAll);
