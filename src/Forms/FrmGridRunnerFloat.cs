@@ -204,9 +204,10 @@ namespace NortaTor.Forms
                     mvr.AdjustControl(smallCtrls);
                 }
 
-                // Dutch All is placed 6 pixels left of the first bet button of the first row. This
-                // throws when there are no rows, and the catch below only logs it.
-                btnDutchAll.Left = MVRs.First().FirstBetButtonLocation.X - btnDutchAll.Width - 6;
+                // Dutch All is placed 6 pixels left of the first bet button of the first row, but
+                // not under One Click Bet: 6 pixels right of it at least. This throws when there
+                // are no rows, and the catch below only logs it.
+                btnDutchAll.Left = Math.Max(btnOCB.Right + 6, MVRs.First().FirstBetButtonLocation.X - btnDutchAll.Width - 6);
 
                 AdjustHeight();
             }
