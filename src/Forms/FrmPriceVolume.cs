@@ -121,17 +121,11 @@ namespace NortaTor.Forms
 
         void PodesiSirinuForme()
         {
-            // With neither view shown, the window takes the narrow width.
-            int cnt = (chkPriceVolume.Checked ? 1 : 0) +
-                (chkTraded.Checked ? 1 : 0);
-            if (cnt == 2)
-            {
-                Width = 560;
-            }
-            else
-            {
-                Width = 379;
-            }
+            // The window fits the shown panels (under Mono they are wider than designed), and is
+            // never narrower than the narrow width that one view, or neither, takes.
+            int panels = (chkPriceVolume.Checked ? pnlLeft.Width + pnlLeft.Margin.Horizontal : 0) +
+                (chkTraded.Checked ? pnlTraded.Width + pnlTraded.Margin.Horizontal : 0);
+            Width = Math.Max(379, Width - ClientSize.Width + panels);
         }
 
         public static int BrojFormi { get; private set; }
