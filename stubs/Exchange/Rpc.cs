@@ -21,6 +21,20 @@ namespace Exchange
             return Call(account, req as JObject ?? new JObject(), token);
         }
 
+        /// <summary>The bet delay of the market a placeOrders or replaceOrders is sent for; 0 for any other request.</summary>
+        public int BetDelay(string path, string body)
+        {
+            if (path != "/exchange/betting/json-rpc/v1") return 0;
+            try
+            {
+                var req = JObject.Parse(body);
+                string method = (string)req["method"];
+                return method == "SportsAPING/v1.0/placeOrders" || method == "SportsAPING/v1.0/replaceOrders"
+                    ? Market((string)req["params"]["marketId"])?.BetDelay(Now) ?? 0 : 0;
+            }
+            catch { return 0; }
+        }
+
         static JObject Envelope(JToken id, JObject error, JToken result = null)
         {
             var o = new JObject { ["jsonrpc"] = "2.0" };
