@@ -144,6 +144,9 @@ namespace NortaTor.Classes
                 // All instructions go out in a single PlaceOrders call, so the batch is valid for
                 // one market only; the check below enforces that.
                 List<PlaceInstruction> instPlace = placeBetForms.Select(it => it.PlaceInstruction).ToList(); //kolekcija instrukcija za opkladu.
+                // Tagged before the countdown entries are made from them, as a single bet is: each
+                // entry is found by the order ref its report comes back with.
+                instPlace.ForEach(it => F.COR.CustOrdRef.DodajStavku(it, "ORD"));
                 if (placeBetForms.Select(it => it.MarketId).Distinct().Count() > 1)
                 {
                     throw new Exception("You can place linked orders for single market only.");
@@ -162,7 +165,7 @@ namespace NortaTor.Classes
                     {
                         frmPlaceBet.Visible = false;
 
-                        PlaceInstruction inst = frmPlaceBet.PlaceInstruction;
+                        PlaceInstruction inst = instPlace[placeBetForms.IndexOf(frmPlaceBet)];
                         UnmatchedBetForCDown cdForm = new UnmatchedBetForCDown(
                             UBetsInCDown.CDownBetId,
                             inst.Side,

@@ -152,32 +152,30 @@ namespace NortaTor.Classes
 
         public static async Task CancelIN(string mid, IEnumerable<PlaceInstructionReport> succReps)
         {
-            // This exits early unless cancel-all is active and some reports succeeded, so a cancel
-            // with no bet IDs (which cancels all) is never sent.
+            // This exits early unless cancel-all is active and some reports succeeded; with no bet
+            // still in countdown below, nothing is sent (a cancel with no bet IDs cancels all).
             if (!CancelAlll || succReps.Count() == 0)
                 return;
 
             try
             {
-                IEnumerable<string> cors = succReps.Select(it => it.Instruction.CustomerOrderRef);
-
                 List<int> succCorns = new List<int>();
                 List<string> succBetIDs = new List<string>();
-                foreach (string cor in cors)
+                foreach (PlaceInstructionReport rep in succReps)
                 {
-                    int corn = F.COR.CustOrdRef.UzmiCORN(cor, "ORD");
+                    int corn = F.COR.CustOrdRef.UzmiCORN(rep.Instruction.CustomerOrderRef, "ORD");
                     IEnumerable<UbicItem> forRemove = bets.Where(it => it.UnmatchedBet.CORN == corn);
                     if (forRemove.Count() == 1)
                     {
                         succCorns.Add(corn);
-                        succBetIDs.Add(forRemove.First().UnmatchedBet.BetId);
+                        succBetIDs.Add(rep.BetId);
                     }
                     bets.RemoveAll(it => it.UnmatchedBet.CORN == corn);
                 }
 
                 // All collected bet IDs go out in one cancel call with a null market id. The
                 // wallet is refreshed only when the report exists and is not FAILURE.
-                CancelExecutionReport rezCanc = await Task.Run(() => F.Data.BfDataSupplier.AsyncClient.CancelOrders(null, succBetIDs));
+                CancelExecutionReport rezCanc = succBetIDs.Count == 0 ? null : await Task.Run(() => F.Data.BfDataSupplier.AsyncClient.CancelOrders(null, succBetIDs));
                 if (rezCanc != null && rezCanc.Status != ExecutionReportStatus.FAILURE)
                 {
                     FrmMain.Instance.RefreshWalletReq();
