@@ -28,6 +28,16 @@ namespace NortaTor.F.CancelAlll
         }
 
         /// <summary>
+        /// Drops the bets of the listed markets that the listing no longer shows unmatched (matched,
+        /// cancelled or lapsed since).
+        /// </summary>
+        public static void Keep(List<string> marketIds, List<string> unmatchedBetIds)
+        {
+            foreach (UFC ufc in ufcs.Values.Where(it => marketIds.Contains(it.MarketId) && !unmatchedBetIds.Contains(it.BetId)).ToList())
+                ufcs.Remove(ufc.BetId);
+        }
+
+        /// <summary>
         /// Empties the registry and returns what it held.
         /// </summary>
         public static List<UFC> TakeAll()

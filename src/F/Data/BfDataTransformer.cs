@@ -116,6 +116,7 @@ namespace NortaTor.F.Data
             try
             {
                 FrmMain frm = FrmMain.Instance;
+                UFCs.Keep(BfDataSupplier.MBookMarketIDs, cosRep.CurrentOrders.Where(it => it.Status == OrderStatus.EXECUTABLE).Select(it => it.BetId).ToList());
                 // The main ladder only gets bets for its own market; other markets go to float
                 // forms below.
                 if (Extensions.JeLadderNeki(frm.PrikazMarketa))
