@@ -112,8 +112,9 @@ namespace NortaTor.Classes
             return ukl;
         }
 
-        public Controls.UcMatchedBet PostojiNaMatchedPanelu(string betId) {
-            return matchedPanel.Controls.OfType<Controls.UcMatchedBet>().FirstOrDefault(it => it.BetId == betId);
+        /// <summary>The bet's row not already taken: each matched part of one bet keeps a row of its own.</summary>
+        public Controls.UcMatchedBet PostojiNaMatchedPanelu(string betId, List<Controls.UcMatchedBet> taken) {
+            return matchedPanel.Controls.OfType<Controls.UcMatchedBet>().FirstOrDefault(it => it.BetId == betId && !taken.Contains(it));
         }
 
         private delegate void ClearPanelDelegate(Panel pnl, string marketID);

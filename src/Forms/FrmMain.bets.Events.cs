@@ -270,7 +270,7 @@ namespace NortaTor.Forms
                         List<UcMatchedBet> tempPostojeci = new List<UcMatchedBet>(); // nova lista postojecih
                         foreach (MatchedBet mb in matchedBets.OrderBy(b => b.BetId)) // najbolje soritranje postojecih po betids
                         {
-                            UcMatchedBet ucP = OrdersManager.PostojiNaMatchedPanelu(mb.BetId);
+                            UcMatchedBet ucP = OrdersManager.PostojiNaMatchedPanelu(mb.BetId, tempPostojeci);
                             if (ucP != null)
                             {
                                 tempPostojeci.Add(ucP);
