@@ -22,7 +22,7 @@ namespace NortaTor.Tests
     public class BettingTests
     {
         const string OuRealMadrid = "1.231000107", OuLiverpool = "1.231000105", TennisBerg = "1.231000109", TennisInPlay = "1.231000108";
-        const long Under = 47972, Over = 47973, Berg = 10234563, Okafor = 10234564, Hartley = 10234561;
+        const long Under = 47972, Over = 47973, Berg = 10234563, Okafor = 10234564, Hartley = 10234561, Costa = 10234562;
 
         // ---- the program as the user drives it ---------------------------------------------------------------
 
@@ -713,6 +713,67 @@ namespace NortaTor.Tests
             {
                 CancelResting(OuLiverpool);
                 CancelResting(TennisInPlay);
+            }
+        }
+
+        [Fact]
+        public void CancelAllRules_LinkedBetsByTheirIdsAndNoBetSentAgain_EachMatchedPartHasItsRow()
+        {
+            Open(OuLiverpool, PrikazMarketa.LadderVert);
+            var status = Ui.Run(() => App.Ctl<ToolStripStatusLabel>("lblsStatus"));
+            try
+            {
+                // The registry as a cancel all leaves it; a bet cancelled elsewhere leaves it too.
+                Ui.Run(() => UFCs.TakeAll());
+                Ui.Run(() => { SetLadderStake(Ladder(Under), 2); App.LadderClick(Ladder(Under), 1, 1.9); });
+                Ui.WaitUntil(() => Unmatched(Under).Count == 1, "the resting lay");
+                CancelResting(OuLiverpool);
+                Ui.WaitUntil(() => Unmatched(Under).Count == 0, "the lay gone");
+                Ui.Run(() => status.Text = "");
+
+                // Cancel all during the countdown of linked in-play bets: the placed bets are cancelled as they arrive, a
+                // bet placed meanwhile on another market stays, and the bet cancelled before is not sent again.
+                Open(TennisInPlay, PrikazMarketa.Grid);
+                var f1 = PlaceBetWindow(Hartley, Side.LAY);
+                var f2 = PlaceBetWindow(Costa, Side.BACK);
+                Ui.Run(() =>
+                {
+                    foreach (var (f, price) in new[] { (f1, 1.4), (f2, 4.0) })
+                    {
+                        App.Get<TextBox>(f, "txtStake").Text = "2";
+                        App.Get<UcOdds>(f, "ucOdds1").Value = price;
+                        App.Get<CheckBox>(f, "chkSimultaneousSubmit").Checked = true;
+                    }
+                    App.Get<Button>(f2, "btnSubmit").PerformClick();
+                });
+                Ui.WaitUntil(() => UBetsInCDown.Count > 0, "the bets in countdown");
+                Ui.Run(() => Click(App.Ctl<UcCancelAll>("ucCancelAlll").Controls.OfType<Button>().Single()));
+                string other = F.Data.BfDataSupplier.AsyncClient.PlaceOrders(OuLiverpool, new List<PlaceInstruction> { new PlaceInstruction { OrderType = OrderType.LIMIT,
+                    SelectionId = Over, Side = Side.LAY, LimitOrder = new LimitOrder { Size = 2, Price = 1.85, PersistenceType = PersistenceType.LAPSE } } }).InstructionReports[0].BetId;
+                Ui.WaitUntil(() => f1.IsDisposed && f2.IsDisposed, "the linked bets' answer");
+                Assert.DoesNotContain(Resting(TennisInPlay), o => o.PriceSize.Price == 1.4 || o.PriceSize.Price == 4.0);
+                Assert.Contains(Resting(OuLiverpool), o => o.BetId == other);
+                Assert.DoesNotContain("Cancel all", Ui.Run(() => status.Text));
+
+                // A bet matched at two prices, shown by bet: each part keeps a row of its own.
+                var levels = Ui.Run(() => F.Data.BfDataSupplier.GetCurrentMBook(TennisInPlay).Runners.First(r => r.SelectionId == Costa).ExchangePrices.AvailableToBack);
+                double stake = Math.Round(levels[0].Size + 2, 2);
+                var before = Ui.Run(() => Matched(Costa).Select(m => m.BetId).ToList());
+                var f3 = PlaceBetWindow(Costa, Side.BACK);
+                Ui.Run(() => { App.Get<TextBox>(f3, "txtStake").Text = stake.ToString(); App.Get<UcOdds>(f3, "ucOdds1").Value = levels[1].Price; App.Get<Button>(f3, "btnSubmit").PerformClick(); });
+                Ui.WaitUntil(() => Matched(Costa).Any(m => !before.Contains(m.BetId)), "the bet matched");
+                Ui.Run(() =>
+                {
+                    var parts = Matched(Costa).Where(m => !before.Contains(m.BetId)).ToList();
+                    Assert.Equal(new[] { levels[1].Price, levels[0].Price }, parts.Select(m => m.Odds).OrderBy(p => p));
+                    Assert.Equal(stake, parts.Sum(m => m.Stake), 2);
+                });
+            }
+            finally
+            {
+                CancelResting(OuLiverpool);
+                CancelResting(TennisInPlay);
+                UBetsInCDown.CancelAlll = false;
             }
         }
     }
