@@ -8,7 +8,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -27,8 +26,7 @@ namespace Exchange
             int port = args.Length > 0 ? int.Parse(args[0]) : 5080;
             var dataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json");
             store = new Store(Data.Load(dataPath, DateTime.UtcNow));
-            // An in-play placement is held for the market's bet delay before it is acted on, as the exchange does.
-            Http.Serve(port, req => { Thread.Sleep(1000 * store.BetDelay(req.Path, req.Body)); lock (store) return Route(req); });
+            Http.Serve(port, req => { lock (store) return Route(req); });
         }
 
         static Reply Route(Request req)

@@ -21,19 +21,9 @@ namespace Exchange
             return Call(account, req as JObject ?? new JObject(), token);
         }
 
-        /// <summary>The bet delay of the market a placeOrders or replaceOrders is sent for; 0 for any other request.</summary>
-        public int BetDelay(string path, string body)
-        {
-            if (path != "/exchange/betting/json-rpc/v1") return 0;
-            try
-            {
-                var req = JObject.Parse(body);
-                string method = (string)req["method"];
-                return method == "SportsAPING/v1.0/placeOrders" || method == "SportsAPING/v1.0/replaceOrders"
-                    ? Market((string)req["params"]["marketId"])?.BetDelay(Now) ?? 0 : 0;
-            }
-            catch { return 0; }
-        }
+        /// <summary>Holds an in-play placement for the market's bet delay, as the exchange does; the
+        /// store's lock is free meanwhile.</summary>
+        void Hold(JObject p) => System.Threading.Monitor.Wait(this, 1000 * (Market((string)p["marketId"])?.BetDelay(Now) ?? 0));
 
         static JObject Envelope(JToken id, JObject error, JToken result = null)
         {
@@ -139,9 +129,9 @@ namespace Exchange
                 case "listCurrentOrders": return CurrentOrders(a, p);
                 case "listClearedOrders": return ClearedOrders(a, p);
                 case "listMarketProfitAndLoss": return ProfitAndLoss(a, p);
-                case "placeOrders": return PlaceOrders(a, p);
+                case "placeOrders": Hold(p); return PlaceOrders(a, p);
                 case "cancelOrders": return CancelOrders(a, p);
-                case "replaceOrders": return ReplaceOrders(a, p);
+                case "replaceOrders": Hold(p); return ReplaceOrders(a, p);
                 case "updateOrders": return UpdateOrders(a, p);
             }
             return null;
