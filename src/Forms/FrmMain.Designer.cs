@@ -1188,8 +1188,8 @@ namespace NortaTor.Forms
             this.tlpLeftMatchedHeader.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33F));
             this.tlpLeftMatchedHeader.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 34F));
             this.tlpLeftMatchedHeader.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33F));
-            this.tlpLeftMatchedHeader.Controls.Add(this.label2, 0, 0);
-            this.tlpLeftMatchedHeader.Controls.Add(this.label3, 0, 0);
+            this.tlpLeftMatchedHeader.Controls.Add(this.label2, 2, 0);
+            this.tlpLeftMatchedHeader.Controls.Add(this.label3, 1, 0);
             this.tlpLeftMatchedHeader.Controls.Add(this.label4, 0, 0);
             this.tlpLeftMatchedHeader.Dock = System.Windows.Forms.DockStyle.Top;
             this.tlpLeftMatchedHeader.ForeColor = System.Drawing.Color.White;
