@@ -60,6 +60,9 @@ namespace NortaTor.Controls
             int h = 0;
             foreach (Control c in InnerPanel.Controls)
                 h += c.Height;
+            // At least one pixel: Mono unmaps a window whose height is zero, and a card added
+            // to the emptied panel was then never shown.
+            h = Math.Max(h, 1);
             if (InnerPanel.Height != h)
                 InnerPanel.Height = h;
             InnerPanel.Width = ClientSize.Width;
