@@ -62,6 +62,8 @@ namespace NortaTor.Controls
             btnNet.Enabled = false;
             DefaultStakePromenjen += UcLadderCtrl_DefaultStakePromenjen;
             picLadder.MouseWheel += PicLadder_MouseWheel;
+            // Mono gives the wheel to the focused scroll bar, which does not scroll on it.
+            ladderScroll.MouseWheel += PicLadder_MouseWheel;
             FrmSettings.LadderSettingsChanged += FrmSettings_LadderSettingsChanged;
             // Called once here so the scroll mode is read before the first mouse event.
             FrmSettings_LadderSettingsChanged(this, EventArgs.Empty);
@@ -307,7 +309,7 @@ namespace NortaTor.Controls
             {
                 ladderScroll.Parked = false;
                 centrirajZaManual = false;
-                ladderScroll.IndexValue = indeksPrveKvote;
+                ladderScroll.IndexValue = indeksPrveKvote + ladderScroll.HorizOldWinPomeraj;
             }
 
             if (frmMain.MainMCat != null)

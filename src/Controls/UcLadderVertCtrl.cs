@@ -60,6 +60,8 @@ namespace NortaTor.Controls
 
             DefaultStakePromenjen += UcLadderCtrl_DefaultStakePromenjen;
             this.picLadder.MouseWheel += PicLadder_MouseWheel;
+            // Mono gives the wheel to the focused scroll bar, which does not scroll on it.
+            this.ladderScroll.MouseWheel += PicLadder_MouseWheel;
             FrmSettings.LadderSettingsChanged += FrmSettings_LadderSettingsChanged;
             // Running the settings handler and the enter and leave handlers once applies the saved
             // scroll mode and parking before the first data arrives.

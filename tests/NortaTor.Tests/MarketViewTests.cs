@@ -160,6 +160,32 @@ namespace NortaTor.Tests
             Ui.WaitUntil(() => Ladders.Length == 2 && Ladders.All(l => l is UcLadderHorizCtrl && l.MarketBook != null), "two horizontal ladders with data");
         }
 
+        [Fact]
+        public void Ladders_ManualScrollKeepsTheCentredStartAndTheWheelOnTheScrollBarMovesIt()
+        {
+            OpenMarket("1.231000102", "Soccer", "English Premier League", "Arsenal v Chelsea", "Over/Under 2.5 Goals");
+            Ui.Run(() => App.Main.PrikazMarketa = PrikazMarketa.LadderHoriz);
+            Ui.WaitUntil(() => Ladders.Length == 2 && Ladders.All(l => l is UcLadderHorizCtrl && l.MarketBook != null), "two horizontal ladders with data");
+            var ladder = (UcLadderHorizCtrl)Ladders[0];
+            var scroll = App.Get<LadderScrollCtrl>(ladder, "ladderScroll");
+            // Manual is the default mode: centred by the first drawing, then drawn from the scroll bar.
+            Ui.WaitUntil(() => !scroll.Parked, "the first drawing centred the ladder");
+            for (int i = 0; i < 2; i++)
+            {
+                var book = ladder.MarketBook;
+                Ui.WaitUntil(() => ladder.MarketBook != book, "a later drawing");
+            }
+            Ui.Run(() =>
+            {
+                var pic = App.Get<PictureBox>(ladder, "picLadder");
+                Kvota.PrvaKvotaZaIspisHoriz(App.Get<Runner>(ladder, "runner"), (pic.ClientSize.Width - 2) / LadderGraphicsHoriz.sirinaCjelije, out int centred);
+                Assert.Equal(centred, ladder.IndeksPrveKvote);
+                // Mono gives the wheel to the focused scroll bar: one notch up starts two prices higher.
+                typeof(Control).GetMethod("OnMouseWheel", Priv).Invoke(scroll, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+                Assert.Equal(centred + 2, ladder.IndeksPrveKvote);
+            });
+        }
+
         // ---- job 19 -------------------------------------------------------------------------
 
         [Fact]
