@@ -7,7 +7,7 @@ namespace NortaTor.Controls
 {
     /// <summary>
     /// One speed-bet slot. A slot named "sbInc.." holds a tick offset ("+2", "-1", or empty for
-    /// none); any other slot holds a stake (a number or MAX). Invalid text is tinted.
+    /// none); any other slot holds a stake (a number, MAX, or empty for an unused slot). Invalid text is tinted.
     /// </summary>
     public class UcSpeedBet : TextBox
     {
@@ -31,7 +31,7 @@ namespace NortaTor.Controls
                 if (Name.StartsWith("sbInc"))
                     return s.Length <= 1 ? s.Length == 0 || s == "+" || s == "-"
                         : (s[0] == '+' || s[0] == '-') && int.TryParse(s.Substring(1), NumberStyles.None, CultureInfo.CurrentCulture, out _);
-                return string.Equals(s, "MAX", StringComparison.OrdinalIgnoreCase)
+                return s.Length == 0 || string.Equals(s, "MAX", StringComparison.OrdinalIgnoreCase)
                     || (double.TryParse(s, out double stake) && stake > 0);
             }
         }

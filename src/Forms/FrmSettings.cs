@@ -104,8 +104,10 @@ namespace NortaTor.Forms
             DodajBool("Traded volume", UserSettings.DataLogExTraded, v => UserSettings.DataLogExTraded = v);
 
             Naslov("Speed betting");
-            DodajEnum("Play type", UserSettings.SpeedBetPlayType, v => UserSettings.SpeedBetPlayType = v);
-            DodajInt("Auto reset (s)", 0, 3600, UserSettings.SpeedBetAutoResetSecs, v => UserSettings.SpeedBetAutoResetSecs = v);
+            // Play type and auto reset are edited in FrmSpeedBetting only, so this window's OK cannot write them back.
+            var btnSpeedBetting = new Button { Text = "Speed betting...", AutoSize = true };
+            btnSpeedBetting.Click += (s, e) => { using (var frm = new FrmSpeedBetting()) frm.ShowDialog(this); };
+            DodajRed("On/off, play type, auto reset, F keys", btnSpeedBetting);
 
             Naslov("Runner metadata columns");
             foreach (var item in UserSettings.Metadata.Podaci.Values)

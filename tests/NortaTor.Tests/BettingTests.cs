@@ -405,6 +405,55 @@ namespace NortaTor.Tests
             Ui.WaitUntil(() => Math.Abs(IfWin(Over) - IfWin(Under)) < 0.1, "equal outcomes");
         }
 
+        [Fact]
+        public void Job38_SpeedBetting_SwitchedOnFromSettings_F2ThenADigitPlacesTheSlotsStakeTwoTicksAbove()
+        {
+            Open(OuLiverpool, PrikazMarketa.Grid);
+            try
+            {
+                Ui.Post(() => App.Ctl<ToolStripMenuItem>("settingsToolStripMenuItem").PerformClick());
+                Ui.WaitUntil(() => Application.OpenForms.OfType<FrmSettings>().Any(s => s.Visible), "the settings dialog");
+                var settings = Ui.Run(() => Application.OpenForms.OfType<FrmSettings>().Single());
+                Ui.Post(() => Ui.AllControls(settings).OfType<Button>().Single(b => b.Text == "Speed betting...").PerformClick());
+                Ui.WaitUntil(() => Application.OpenForms.OfType<FrmSpeedBetting>().Any(s => s.Visible), "the speed betting window");
+                var sb = Ui.Run(() => Application.OpenForms.OfType<FrmSpeedBetting>().Single());
+                Ui.Run(() =>
+                {
+                    App.Get<CheckBox>(sb, "chkEnabled").Checked = true;
+                    App.Get<RadioButton>(sb, "rbTwoKeys").Checked = true;
+                    ((UcSpeedBet)sb.Controls.Find("sbInc02", true)[0]).Value = "+2";
+                    ((UcSpeedBet)sb.Controls.Find("sbStake01", true)[0]).Value = "abc";
+                });
+                Ui.Post(() => ((Button)sb.AcceptButton).PerformClick());
+                Ui.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(b => b.GetType().Name == "MessageBoxForm"), "the invalid slot refused");
+                Assert.Contains("not valid", Ui.CloseMessageBox());
+                Assert.False(Ui.Run(() => SpeedBetting.Enabled || sb.IsDisposed));
+                Ui.Post(() => { ((UcSpeedBet)sb.Controls.Find("sbStake01", true)[0]).Value = "2"; ((Button)sb.AcceptButton).PerformClick(); });
+                Ui.WaitUntil(() => sb.IsDisposed, "the speed betting window closed by its OK");
+                Ui.Run(() => ((Button)settings.CancelButton).PerformClick());
+                Ui.WaitUntil(() => !Application.OpenForms.OfType<FrmSettings>().Any(), "the settings dialog closed");
+
+                var f = PlaceBetWindow(Under, Side.BACK);
+                Ui.WaitUntil(() => f.RunnerCached != null, "the window's runner");
+                double best = Ui.Run(() => f.RunnerCached.ExchangePrices.AvailableToBack[0].Price);
+                Ui.Run(() =>
+                {
+                    Assert.True(App.Get<CheckBox>(f, "chkSpeedBet").Visible);
+                    App.Get<CheckBox>(f, "chkSpeedBet").Checked = true;
+                    foreach (var key in new[] { Keys.F2, Keys.D1 })
+                        f.GetType().GetMethod("FrmPlacebet_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, new KeyEventArgs(key) });
+                });
+                Ui.WaitUntil(() => Resting(OuLiverpool).Any(), "the speed bet at the exchange");
+                var bet = Assert.Single(Resting(OuLiverpool));
+                Assert.Equal((Side.BACK, Kvota.KvotaIndeksa(Kvota.IndeksKvote(best) + 2), 2.0), (bet.Side, bet.PriceSize.Price, bet.PriceSize.Size));
+            }
+            finally
+            {
+                Ui.Run(() => { SpeedBetting.Enabled = false; PlaceBetForms.All.ToList().ForEach(w => w.Close()); });
+                CancelResting(OuLiverpool);
+            }
+        }
+
         // ---- Unmatched and matched bets -----------------------------------------------------------------------
 
         [Fact]
