@@ -176,7 +176,8 @@ namespace NortaTor.Classes
             } 
             else if (bets.Count > 0 && betGroupCount > bets.Count )
             {
-                bets.Add(ub);
+                if (!bets.Contains(ub))
+                    bets.Add(ub);
             }
             if (bets.Count > 0 && betGroupCount == bets.Count)
             {
