@@ -130,7 +130,7 @@ namespace NortaTor.Classes.BettingTools
                         List<CurrentOrderSummary> ordersRunner = newOrders.Where(it => it.RunId.Equals(runId)).ToList();
 
                         // prebacuje u chase listu nove ordere za koje imamo registro
-                        foreach (var order in ordersRunner.Where(it => DictBetIdCustRef.ContainsBetId(it.BetId)))
+                        foreach (var order in ordersRunner.Where(it => DictBetIdCustRef.ContainsBetId(it.BetId)).ToList())
                         {
                             // A replaced bet returns under a new bet ID. The custom reference
                             // links it back to the chase that sent the replace.
@@ -141,10 +141,11 @@ namespace NortaTor.Classes.BettingTools
                                 ch.Order = order;
                                 if (ch.ImaJosPomeranja()) ch.timer.Start();
                                 newOrders.Remove(order);
+                                ordersRunner.Remove(order);
                             }
                         }
 
-                        if (newOrders.Count > 0)
+                        if (ordersRunner.Count > 0)
                         {
                             CurrentOrderSummary order;
                             if (ordersRunner.Count == 1) order = ordersRunner.First();
