@@ -173,7 +173,7 @@ namespace NortaTor.Classes.BettingTools
                 // last feed restarted in this pass.
                 foreach (DripFeed it in DripFeedsForMarket(marketId))  // Mora da se pokrene Timer za svaki dripfeed pojedinačno
                 {
-                    CurrentOrderSummary it2 = potrebnidf.Find(it3 => it3.RunId.Equals(it.RunId));
+                    CurrentOrderSummary it2 = potrebnidf.Find(it3 => it3.RunId.Equals(it.RunId) && it.UnmatchedCustOrdRef != null && CustOrdRef.UzmiStavku(it3.CustomerOrderRef, COR_oznaka) == it.UnmatchedCustOrdRef);
                     if (it2 != null)
                     {
                         it.timer.Start();
@@ -186,7 +186,7 @@ namespace NortaTor.Classes.BettingTools
         {
             // The stake term is the remaining stake times 1000, e.g. 12.5 adds 12500, so the hash
             // changes after each slice.
-            return MarketId.GetHashCode() + 17 * RunId.GetHashCode() + DatumVreme.GetHashCode() + (int)(1000 * PreostaliStake);
+            return (MarketId?.GetHashCode() ?? 0) + 17 * (RunId?.GetHashCode() ?? 0) + DatumVreme.GetHashCode() + (int)(1000 * PreostaliStake);
         }
     }
 }
