@@ -241,14 +241,14 @@ namespace NortaTor.Classes.BettingTools
                 PodeliPriprema();
             else // postavka normalnog stop lossa
             {
-                RunnerDescription rd = FrmMain.Instance.MainMCat.Runners.Where(it => it.RunId.Equals(RunId)).FirstOrDefault();
+                RunnerDescription rd = MarketCats.GetRunnerDesc(MarketId, RunId);
                 ExtraMarketInfoItem emii = ExtraMarketInfo.VratiInfo(MarketId);
                 
                 Logger.OutputEventTime("akt1");
                 
-                // Throws if the market has no extra info or the runner is not in the main market
-                // catalogue.
-                await OrderActions.PlaceOrder(Side, Price, Size, emii.BetDelay, false, false, MarketId, RunId, rd.RunnerName, COR_oznaka);
+                // Throws if the market has no extra info; a runner missing from the market
+                // catalogue has no name.
+                await OrderActions.PlaceOrder(Side, Price, Size, emii.BetDelay, false, false, MarketId, RunId, rd?.RunnerName, COR_oznaka);
                 
                 Logger.OutputEventTime("akt2");
             }
