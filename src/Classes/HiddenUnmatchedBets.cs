@@ -31,13 +31,18 @@ namespace NortaTor.Classes {
             var currentBetIDs = currentOrders.Select(it => it.BetId);
             bets.RemoveAll(it => !currentBetIDs.Contains(it.BetID));
 
-            // This query is lazy, so it is evaluated again when the cancel request is built.
-            var orders = bets.Where(it => it.Old(marketDelay));
+            // The old bets are taken once, so the same set is cancelled and then removed.
+            var orders = bets.Where(it => it.Old(marketDelay)).ToList();
             if (orders.Count() > 0) {
-                CancelExecutionReport resp = await Task.Run(() => BfDataSupplier.AsyncClient.CancelOrders(marketId, orders.Select(it => it.BetID).ToList()));
-                // Old bets are removed after the cancel call, whatever the result in the returned
+                CancelExecutionReport resp;
+                try {
+                    resp = await Task.Run(() => BfDataSupplier.AsyncClient.CancelOrders(marketId, orders.Select(it => it.BetID).ToList()));
+                } catch (Exception) {
+                    return;
+                }
+                // The bets sent are removed after the cancel call, whatever the result in the returned
                 // report.
-                bets.RemoveAll(b => b.Old(marketDelay));
+                bets.RemoveAll(b => orders.Any(o => o.BetID == b.BetID));
             }
         }
 
