@@ -632,7 +632,7 @@ namespace NortaTor.Classes
             if (UserSettings.LadderRotation != LadderRotation.Rotation0)
                 side = side.Inverted();
 
-            if (pt.X > ctrl.ClientSize.Width - sirinaCjelije)
+            if (pt.X >= ((ctrl.ClientSize.Width - 2) / sirinaCjelije - 1) * sirinaCjelije)
             {
                 return false;
             }
@@ -658,7 +658,7 @@ namespace NortaTor.Classes
             if (rotation != LadderRotation.Rotation0)
                 side = side.Inverted();
 
-            if (pt.X > ctrl.ClientSize.Width - sirinaCjelije)
+            if (pt.X >= ((ctrl.ClientSize.Width - 2) / sirinaCjelije - 1) * sirinaCjelije)
             {
                 if (side != Side.BACK)
                     return ClickOnCancelResult.WholeSideLay;
