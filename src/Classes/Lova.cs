@@ -29,8 +29,8 @@ namespace NortaTor.Classes
 
 		public static double FromString(string strLova)
 		{
-			if (strLova.EndsWith(" k"))
-				strLova = strLova.Remove(strLova.Length - 2) + "000";
+			if (strLova.EndsWith("k"))
+				strLova = strLova.Remove(strLova.Length - 1).TrimEnd() + "000";
 			return Double.Parse(strLova);
 		}
 	}
