@@ -44,15 +44,18 @@ namespace NortaTor.Classes
 
         /// <summary>
         /// Returns the largest weight recorded within the last second, or 0. Count and Max run
-        /// outside the lock, so a concurrent add may race with them.
+        /// under the lock, so a concurrent add cannot race with them.
         /// </summary>
         public static int IzracunajMDR()
         {
             ObrisiStare();
-            if (items.Count == 0)
-                return 0;
+            lock (locker)
+            {
+                if (items.Count == 0)
+                    return 0;
 
-            return items.Max(it => it.Tezina);
+                return items.Max(it => it.Tezina);
+            }
         }
 
         public static string PrikaziNull() => "/";
