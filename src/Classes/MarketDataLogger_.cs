@@ -118,6 +118,12 @@ namespace NortaTor.Classes
 		{
 			try
 			{
+				if (velicinaPaketa == null)
+				{
+					timSekundarni.Enabled = false;
+					brojacSekundarni = 0;
+					return;
+				}
 				// Incremented before use, so the first secondary tick sends batch 1. Batch 0 goes
 				// with the primary tick. Example: 25 markets in batches of 11. Primary sends 0-10,
 				// tick 1 sends 11-21, and tick 2 sends 22-24 and stops because 3*11 >= 25.
@@ -134,7 +140,7 @@ namespace NortaTor.Classes
 					brojacSekundarni = 0;
 				}
 
-				await Task.Run(() => DohvatiPodatke(currentMarketIDs));
+				DohvatiPodatke(currentMarketIDs);
 			}
 			catch (Exception ex)
 			{
@@ -192,7 +198,7 @@ namespace NortaTor.Classes
 				int take = velicinaPaketa ?? int.MaxValue;
 				var currentMarketIDs = marketIDs.Skip(brojacSekundarni).Take(take).ToList();
 				Logger.OutputEventTime("Prim (" + brojacPrimarni + "): " + currentMarketIDs.Count);
-				await Task.Run(() => DohvatiPodatke(currentMarketIDs));
+				DohvatiPodatke(currentMarketIDs);
 			}
 			catch (Exception ex)
 			{
@@ -202,41 +208,48 @@ namespace NortaTor.Classes
 
 		private static async void DohvatiPodatke(List<string> marketIDs)
 		{
-			// Results for markets no longer followed (DLM returns null) are dropped.
-			var listOfMarketsBook = await Task.Run(() => BfDataSupplier.AsyncClient.ListMarketBook(marketIDs, priceData));
-			if (listOfMarketsBook != null)
+			try
 			{
-				foreach (var mb in listOfMarketsBook)
+				// Results for markets no longer followed (DLM returns null) are dropped.
+				var listOfMarketsBook = await Task.Run(() => BfDataSupplier.AsyncClient.ListMarketBook(marketIDs, priceData));
+				if (listOfMarketsBook != null)
 				{
-					var marketLog = DLM(mb.MarketId);
-					marketLog?.DodajUBafer(mb, UserSettings.DataLogDepth, UserSettings.DataLogExTraded);
-				}
-
-				if (brojacPrimarni % ciklusZaIspis == 0)
-				{
-					if (imaPromeneUPracenjuMarketa)
-					{
-						// The flag is cleared before writing, so a change made during the write is
-						// picked up on the next flush.
-						imaPromeneUPracenjuMarketa = false;
-						PisiUFajlPracenjeMarketa();
-					}
-
 					foreach (var mb in listOfMarketsBook)
 					{
 						var marketLog = DLM(mb.MarketId);
-						if (marketLog != null)
-						{
-							// The buffer is flushed before a closed market is removed, so its
-							// final rows are still written.
-							marketLog.PisiBaferUFajl();
+						marketLog?.DodajUBafer(mb, UserSettings.DataLogDepth, UserSettings.DataLogExTraded);
+					}
 
-							// usput probaj da vidiš da li je market zatvoren i ako je, da ga izvadis iz zapracenih
-							if (mb.Status == MarketStatus.CLOSED)
-								MarketiZaPracenje.Remove(marketLog);
+					if (brojacPrimarni % ciklusZaIspis == 0)
+					{
+						if (imaPromeneUPracenjuMarketa)
+						{
+							// The flag is cleared before writing, so a change made during the write is
+							// picked up on the next flush.
+							imaPromeneUPracenjuMarketa = false;
+							PisiUFajlPracenjeMarketa();
+						}
+
+						foreach (var mb in listOfMarketsBook)
+						{
+							var marketLog = DLM(mb.MarketId);
+							if (marketLog != null)
+							{
+								// The buffer is flushed before a closed market is removed, so its
+								// final rows are still written.
+								marketLog.PisiBaferUFajl();
+
+								// usput probaj da vidiš da li je market zatvoren i ako je, da ga izvadis iz zapracenih
+								if (mb.Status == MarketStatus.CLOSED)
+									MarketiZaPracenje.Remove(marketLog);
+							}
 						}
 					}
 				}
+			}
+			catch (Exception ex)
+			{
+				Logger.AddToLog(ex, LoggerMsgType.AppMsg);
 			}
 		}
 
