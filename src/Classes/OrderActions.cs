@@ -17,8 +17,8 @@ namespace NortaTor.Classes
         /// <summary>
         /// Places one limit order; a stake below Currencies.MinStake is placed at MinStake and an
         /// extreme price (1000 back, 1.01 lay), then cut down to the requested size and repriced.
-        /// Returns false only when an exchange report fails; an exception is logged and still
-        /// returns true.
+        /// Returns false when an exchange report fails or an exception is thrown; the exception
+        /// is logged.
         /// </summary>
         public static async Task<bool> PlaceOrder(Side side, double price, double size, int inPlayDelay, bool keepTheBet, bool activateTabs, string marketId, RunnerId runId, string runnerName, string COR_oznaka = null)
         {
@@ -139,6 +139,7 @@ namespace NortaTor.Classes
             catch (Exception ex)
             {
                 Logger.AddToLog(ex, LoggerMsgType.AppMsg);
+                ok = false;
             }
 
             if (ok)
@@ -307,6 +308,8 @@ namespace NortaTor.Classes
             catch (Exception ex)
             {
                 Logger.AddToLog(ex, LoggerMsgType.AppMsg);
+                ok = false;
+                UcUnmatchedBet.UkloniInPlayCountingBet(frmMain, inPlayDelay, mid, instsPlace.Select(it => it.RunId));
             }
 
             if (ok)
