@@ -214,8 +214,13 @@ namespace NortaTor.Classes
                 {
                     placeBetForms.ForEach(it => it.Show());
 
-                    // Also reached when repPlace is null; the exception this raises is logged as
-                    // an application message, not a user message.
+                    // Also reached when repPlace is null; the user is then told that no report
+                    // came back.
+                    if (repPlace == null)
+                    {
+                        Logger.AddToLog("Orders are not placed. No report was received.", LoggerMsgType.UserMsg);
+                        return;
+                    }
                     string errorCode = repPlace.ErrorCode.ToString();
                     string errorDesc = "";
                     for (int i = 0; i < repPlace.InstructionReports.Count; i++)
