@@ -11,13 +11,12 @@ namespace NortaTor.Classes
             {
                 //http://stackoverflow.com/questions/13556518/webbrowser-emulation-feature-control-to-suggested-ie10-not-enabled-properly
                 RegistryKey Regkey = Registry.CurrentUser;
-                // OpenSubKey returns null when the key is missing, and the null-conditional then
-                // skips the write without creating the key.
-                Regkey = Regkey?.OpenSubKey
+                // CreateSubKey opens the key for writing, creating it when it is missing.
+                Regkey = Regkey?.CreateSubKey
                                     (
                                 @"Software\Microsoft\Internet"
                                   + @" Explorer\Main\FeatureControl\"
-                                  + @"FEATURE_BROWSER_EMULATION", true);
+                                  + @"FEATURE_BROWSER_EMULATION");
                 // Sets the emulation mode for WebBrowser controls hosted by a process with this
                 // exact executable name.
                 Regkey?.SetValue("NortaTor.exe", 11001);
