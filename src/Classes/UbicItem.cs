@@ -92,10 +92,8 @@ namespace NortaTor.Classes
 
         public override int GetHashCode()
         {
-            // The hash uses size, price, market and side rather than CORN. Two items that are
-            // equal by CORN but differ in these fields get different hashes, so hash-based
-            // collections may not find them.
-            return (int)(UnmatchedBet.Size + UnmatchedBet.Price) * 100 + UnmatchedBet.MarketId.GetHashCode() + (int)UnmatchedBet.Side;
+            // Equality is by CORN alone, so the hash is the CORN too.
+            return UnmatchedBet?.CORN ?? 0;
         }
     }
 }
