@@ -33,9 +33,10 @@ namespace NortaTor.Controls
         
         private void ClickableLabel_Click(object sender, EventArgs e)
         {
-            // Clipboard.SetText throws on a null or empty string, so an empty label throws on
+            // Clipboard.SetText throws on a null or empty string, so an empty label does nothing on
             // click.
-            Clipboard.SetText(Text);
+            if (!string.IsNullOrEmpty(Text))
+                Clipboard.SetText(Text);
         }
     }
 }
