@@ -11,6 +11,7 @@ namespace NortaTor.Controls
     public class ComboBoxWM : ComboBox
     {
         private IContainer components = null;
+        private bool clearingHint = false;
 
         public ComboBoxWM()
         {
@@ -47,7 +48,9 @@ namespace NortaTor.Controls
             // is kept.
             if (Text == WatermarkText)
             {
+                clearingHint = true;
                 Text = "";
+                clearingHint = false;
             }
 
             ForeColor = RegularForeColor;
@@ -62,9 +65,10 @@ namespace NortaTor.Controls
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            // Every text change checks the hint again, so clearing the selection brings the hint
-            // back.
-            DisplayText();
+            // Every text change, except clearing the hint itself, checks the hint again, so
+            // clearing the selection brings the hint back.
+            if (!clearingHint)
+                DisplayText();
         }
 
         protected override void Dispose(bool disposing)
