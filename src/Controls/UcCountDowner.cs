@@ -80,6 +80,8 @@ namespace NortaTor.Controls
         public void Start(int secondsPassed)
         {
             SecondsToCount -= secondsPassed;
+            if (SecondsToCount < COUNTING_END_VALUE)
+                SecondsToCount = COUNTING_END_VALUE;
             SecondsInCounting = SecondsToCount;
         }
 
