@@ -377,7 +377,7 @@ namespace NortaTor.Controls
             }
             catch(Exception ee)
             {
-                MessageBox.Show(ee.Message);
+                Logger.AddToLog(ee, LoggerMsgType.AppMsg);
 
                 return "";
             }
