@@ -72,12 +72,20 @@ namespace NortaTor.Controls
             httpWebRequest.Accept = "application/json";
             httpWebRequest.Headers.Add("X-Authentication", AppData.SessionToken);
             httpWebRequest.Headers.Add("X-Application", AppData.AppKey);
-            // Opening and closing the request stream sends the POST with an empty body.
-            httpWebRequest.GetRequestStream().Close();
-            
-            // The continuation runs on the UI thread, so calls is only touched there, as in
-            // BtnPozivi_Click.
-            WebResponse webResponse = await httpWebRequest.GetResponseAsync();
+            WebResponse webResponse;
+            try
+            {
+                // Opening and closing the request stream sends the POST with an empty body.
+                httpWebRequest.GetRequestStream().Close();
+
+                // The continuation runs on the UI thread, so calls is only touched there, as in
+                // BtnPozivi_Click.
+                webResponse = await httpWebRequest.GetResponseAsync();
+            }
+            catch (WebException)
+            {
+                return;
+            }
 
             var responseStream = webResponse.GetResponseStream();
 
