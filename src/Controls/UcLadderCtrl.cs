@@ -81,7 +81,7 @@ namespace NortaTor.Controls
       frmMain = FrmMain.Instance;
 
       // Static events hold a reference to this control, so every instance stays subscribed and
-      // reachable for as long as the events live.
+      // reachable until it is disposed.
       UBetsInCDown.InPlayUBetPlaced += UBetsInCDdown_InPlayUBetPlaced;
       Outcome.OutcomeChanged += Outcome_OutcomeChanged;
       NetButton.NetButtonDataUpdated += NetButton_NetButtonDataUpdated;
@@ -98,7 +98,7 @@ namespace NortaTor.Controls
     {
       // The event is raised for any market, so ladders of other markets, or ones without a runner
       // description yet, ignore it.
-      if (MarketCat.MarketId != mid || RunnerDesc == null) return;
+      if (MarketId != mid || RunnerDesc == null) return;
 
       RunnerProfitAndLoss rpl = BfDataSupplier.GetCurrentProfitLoss(mid, RunnerDesc.SelectionId);
       if (rpl != null)
@@ -224,8 +224,8 @@ namespace NortaTor.Controls
       // The first call binds this ladder to the runner; later calls only refresh market data.
       if (selectionId == -1)
       {
-        SelectionId = runner.SelectionId;
         Handicap = runner.Handicap;
+        SelectionId = runner.SelectionId;
 
         if (RunnerDesc == null) RunnerDesc = MarketCats.GetRunnerDesc(mb.MarketId, RunId);
       }
