@@ -300,6 +300,7 @@ namespace NortaTor.Controls
             }
 
             gr.DrawImage(bm, 0, 0);
+            gr.Dispose();
             bm.Dispose();
             gr1.Dispose();
 
@@ -877,6 +878,7 @@ namespace NortaTor.Controls
             Graphics gr1 = Graphics.FromImage(bm);
             LadderGraphicsHoriz.CrtajStapiceStubice(gr1, grafStapiciRunnera, ScrollStapici.Value, true);
             gr.DrawImage(bm, 0, 0);
+            gr.Dispose();
             bm.Dispose();
             gr1.Dispose();
         }
