@@ -313,6 +313,7 @@ namespace NortaTor.Controls
             g.DrawImage(bmp, 0, 0);
             bmp.Dispose();
             gr.Dispose();
+            g.Dispose();
 
             // In Manual mode the ladder is drawn once parked, and then the scroll is unparked at
             // the first drawn index. This centres the ladder on the current prices once, after
@@ -957,6 +958,7 @@ namespace NortaTor.Controls
             g.DrawImage(bmp, 0, 0);
             bmp.Dispose();
             gr.Dispose();
+            g.Dispose();
         }
 
         private void TxtStake_MouseUp(object sender, MouseEventArgs e)
