@@ -270,9 +270,15 @@ namespace NortaTor.Controls
                       ? betButton.Side
                       : betButton.Side.Inverted();
             double price;
-            // An unparsable price falls back to 1.01.
+            // An unparsable price falls back to 1.01 in the place-bet form. With one-click betting
+            // nothing is placed.
             try { price = Convert.ToDouble(betButton.TextKvota); }
-            catch { price = 1.01; }
+            catch
+            {
+                if (FrmOneClickBet.IsOpened)
+                    return;
+                price = 1.01;
+            }
             var pricesAndSizes = BetButtonPriceSizes();
             if (!FrmOneClickBet.IsOpened)
                 new FrmPlacebet(mcat.MarketId, runDesc.RunId, side, price, LastPriceMatched(), TotalMatched, pricesAndSizes, inPlayDelay, this).Show();
@@ -293,19 +299,17 @@ namespace NortaTor.Controls
 
         public BetButtonPriceSize[] BetButtonPriceSizes()
         {
-            // Assumes the bet panel holds 6 + 2n controls, so n is the number of buttons skipped
-            // before the six taken. With 12 buttons, n = 3 and buttons 3..8 are read.
-            int availablePricesCount = (pnlBetButtons.Controls.Count - 6) / 2;
-            BetButtonPriceSize[] pricesAndSizes = pnlBetButtons.Controls
-                .OfType<UcBetButton>()
-                .Skip(availablePricesCount)
-                .Take(6)
-                .Select(it => it.PriceSize)
-                .Reverse()
-                .ToArray();
-            // After Reverse, the first and third entries swap so the array order matches what
-            // FrmPlacebet expects. This needs at least three entries, otherwise it throws.
-            Utils.Swap(ref pricesAndSizes[0], ref pricesAndSizes[2]);
+            // The panel holds n LAY buttons, the best last, then n BACK buttons, the best first.
+            // Entries 0-2 are the best three back prices and 3-5 the best three lay prices, as
+            // FrmPlacebet expects; with fewer than three buttons a side, the rest stay empty.
+            UcBetButton[] buttons = pnlBetButtons.Controls.OfType<UcBetButton>().ToArray();
+            int availablePricesCount = buttons.Length / 2;
+            BetButtonPriceSize[] pricesAndSizes = new BetButtonPriceSize[6];
+            for (int i = 0; i < Math.Min(3, availablePricesCount); i++)
+            {
+                pricesAndSizes[i] = buttons[availablePricesCount + i].PriceSize;
+                pricesAndSizes[3 + i] = buttons[availablePricesCount - 1 - i].PriceSize;
+            }
             return pricesAndSizes;
         }
 
