@@ -197,6 +197,11 @@ namespace NortaTor.Controls
             // Leaves 38 pixels on each side, matching the label's designer position.
             lblRunnerName.Width = this.Width - (38 * 2);
             tlpMain.Width = tlpDetalji.Width =  this.Width;
+            foreach (var old in tlpDetalji.Controls.Cast<Control>().ToList())
+                old.Dispose();
+            while (tlpDetalji.RowStyles.Count > 1)
+                tlpDetalji.RowStyles.RemoveAt(tlpDetalji.RowStyles.Count - 1);
+            tlpDetalji.RowCount = 1;
             int row = 0;
             // With MatchedTop the rows run from highest price down, otherwise from largest stake
             // down.
