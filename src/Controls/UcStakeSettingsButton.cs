@@ -44,7 +44,7 @@ namespace NortaTor.Controls
             if (e.KeyCode == Keys.Escape)
             {
                 escapeClicked = true;
-                num.Visible = false;
+                AcceptValue();
                 e.Handled = true;
             }
             if (e.KeyCode == Keys.Return)
@@ -105,10 +105,10 @@ namespace NortaTor.Controls
                 {
                     this.Text = originalValue.ToString("0.##");
                 }
+                this.Height++;
             }
             escapeClicked = false;
             num.Visible = false;
-            this.Height++;
         }
         public static void AcceptValues()
         {
