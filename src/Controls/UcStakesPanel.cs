@@ -31,6 +31,7 @@ namespace NortaTor.Controls
         {
             MarketCat = mcat;
             RunId = runId;
+            LoadDefaultStakes();
 
             // With no runner the NET button stays disabled and no net updates are subscribed.
             if (runId == null)
