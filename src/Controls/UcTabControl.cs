@@ -208,8 +208,11 @@ namespace NortaTor.Controls
             // and closes the selected tab.
             if (e.Button == MouseButtons.Middle && UserSettings.MiddleClick && middleButtonDown == false)
             {
-                SelectTabPage(e.Location);
-                CloseTabSaveData(this.SelectedTab);
+                if (this.GetPageByPoint(e.Location) != null)
+                {
+                    SelectTabPage(e.Location);
+                    CloseTabSaveData(this.SelectedTab);
+                }
 
             }
 
