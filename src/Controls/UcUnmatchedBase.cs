@@ -171,8 +171,8 @@ namespace NortaTor.Controls
         /// <summary>
         /// Same price with a larger stake cancels the whole order and places a fresh one, since
         /// only a size reduction can be sent as a cancel; a smaller stake cancels just the
-        /// difference, e.g. 50 down to 30 reduces by 20. An equal stake goes through
-        /// ReplaceBetAsync.
+        /// difference, e.g. 50 down to 30 reduces by 20. A new price goes through ReplaceBetAsync,
+        /// and a stake changed with it is ignored.
         /// </summary>
         private async Task Submit()
         {
@@ -213,7 +213,7 @@ namespace NortaTor.Controls
                 if (ub.Size < oldSize)
                     ReductSizeBetAsync(oldSize - ub.Size);
             }
-            if (ub.Size == oldSize)
+            if (ub.Price != oldPrice)
                 ReplaceBetAsync();
             submitting = false;
             FrmMain.Instance.RefreshWalletReq();
