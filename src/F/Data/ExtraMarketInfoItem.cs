@@ -242,7 +242,7 @@ namespace NortaTor.F.Data
             var ret = new CheckedRunnerId[src.Length];
             for (int i = 0; i < src.Length; i++)
             {
-                if (src[i].CheckedTime.HasValue)
+                if (src[i] != null && src[i].CheckedTime.HasValue)
                     ret[i] = (CheckedRunnerId)src[i].Copy();
             }
             return ret;
