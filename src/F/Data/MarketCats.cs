@@ -71,9 +71,8 @@ namespace NortaTor.F.Data
                 return "";
 
             var mcat = mcats[marketId];
-            // Assumes the cached catalogue carries its Event; a catalogue without one would throw
-            // here.
-            return mcat.MarketName + " - " + mcat.Event.Name;
+            // A cached catalogue without an Event gives an empty event name.
+            return mcat.MarketName + " - " + mcat.Event?.Name;
         }
 
         public static string GetEventName(MarketCatalogue mcat)
