@@ -9,7 +9,7 @@ namespace NortaTor.F.DutchBook
     public static class DutchBook
     {
         /// <summary>
-        /// The panel is created once and reused; each call adds another header and another
+        /// The panel is created once and reused; each call replaces its header and adds another
         /// MouseEnter handler to it.
         /// </summary>
         static public void DisplayMarket(MarketCatalogue mcat)
@@ -23,6 +23,16 @@ namespace NortaTor.F.DutchBook
                     frm.PnlDutchBook = new UcDutchPanel();
                 }
                 var pnl = frm.PnlDutchBook;
+
+                for (int i = pnl.Controls.Count - 1; i >= 0; i--)
+                {
+                    var oldHeader = pnl.Controls[i] as UcDutchHeader;
+                    if (oldHeader != null)
+                    {
+                        pnl.Controls.RemoveAt(i);
+                        oldHeader.Dispose();
+                    }
+                }
 
                 var ucDutchHeader = new UcDutchHeader();
                 pnl.Controls.Add(ucDutchHeader);
