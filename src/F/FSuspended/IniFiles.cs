@@ -69,14 +69,16 @@ namespace NortaTor.F.FSuspended
             System.Threading.Thread.Sleep(waitMs);
 
             string fileContent="";
+            try
+            {
             using(StreamReader sr = new StreamReader(e.FullPath))
             {
                 try
                 {
                     string line = sr.ReadLine();
                     // Only files whose first line starts with "[SATTYPE]" are rewritten; an empty
-                    // file passes this check and is then overwritten with nothing.
-                    if (line != null && !line.StartsWith("[SATTYPE]")) return;
+                    // file is left as it is.
+                    if (line == null || !line.StartsWith("[SATTYPE]")) return;
 
                     // Skip settings (header).
                     while ((line = sr.ReadLine())!=null && !line.StartsWith("0=")) ;
@@ -91,6 +93,7 @@ namespace NortaTor.F.FSuspended
                 }
                 catch (Exception)
                 {
+                    return;
                 }
             }
 
@@ -98,6 +101,11 @@ namespace NortaTor.F.FSuspended
             using (StreamWriter sw = new StreamWriter(e.FullPath))
             {
                 sw.Write(fileContent);
+            }
+            }
+            catch (IOException)
+            {
+                return;
             }
 
             Finished?.Invoke(null, EventArgs.Empty);
