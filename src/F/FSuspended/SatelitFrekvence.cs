@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -158,9 +159,9 @@ namespace NortaTor.F.FSuspended
 				msRow.FileName = CorrectWinFileName(m.EventName) + fileExtension;
 				CreateFileIfNeeded(AllMarketsPath, msRow.FileName);
 
-				// File.Copy throws if the favourite copy already exists, and then the row is never
-				// added.
-				if (m.IsFavourite) File.Copy(Path.Combine(AllMarketsPath, msRow.FileName),
+				// The favourite copy is made only when it does not already exist.
+				if (m.IsFavourite && !File.Exists(Path.Combine(FavouritesPath, msRow.FileName)))
+					File.Copy(Path.Combine(AllMarketsPath, msRow.FileName),
 											 Path.Combine(FavouritesPath, msRow.FileName));
 
 				ds.MarketSatData.AddMarketSatDataRow(msRow);
@@ -296,8 +297,8 @@ namespace NortaTor.F.FSuspended
                 else if (sps.Length > 2)   
                     return satPos;
 
-                double fp = double.Parse(sps[0]); // Allow "19.2e"
-                return fp.ToString("0.#") + "°" + sps[1].ToUpper();
+                double fp = double.Parse(sps[0], CultureInfo.InvariantCulture); // Allow "19.2e"
+                return fp.ToString("0.#", CultureInfo.InvariantCulture) + "°" + sps[1].ToUpper();
             }
             catch (Exception)
             {
