@@ -77,7 +77,7 @@ namespace NortaTor.F.FSuspended
         return;
 
       // Stopped while the page is read so a slow tick does not overlap the next one; it is started
-      // again only when the match timer is still absent.
+      // again unless the match start has just been found.
       tim.Stop();
 
       try
@@ -115,9 +115,14 @@ namespace NortaTor.F.FSuspended
           var msgTbl = GetTblMessages(wb.Document);
           if (msgTbl != null)
             ProcessMessages(msgTbl);
+
+          tim.Start();
         }
       }
-      catch { }
+      catch
+      {
+        tim.Start();
+      }
     }
 
 
@@ -144,9 +149,8 @@ namespace NortaTor.F.FSuspended
           messages.Add(tr.Children[1].InnerText, tr.Children[2].InnerText);
       }
 
-      // The first stored goal message is used, so its score must be the highest for the count to
-      // grow.
-      var lastGoal = messages.Values.Where(it => it.StartsWith("Goal for")).FirstOrDefault();
+      // The stored goal message with the highest score is used.
+      var lastGoal = messages.Values.Where(it => it.StartsWith("Goal for")).OrderByDescending(GetCntGoals).FirstOrDefault();
       if (lastGoal == null)
       {
         // No goal message resets the count, so a later first goal fires again.
