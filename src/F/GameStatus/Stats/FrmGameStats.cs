@@ -60,6 +60,7 @@ namespace NortaTor.F.GameStatus.Stats
             if (game.EventTypeId != eventTypeId)
             {
                 tlp.Controls.Clear();
+                sport = null;
                 eventTypeId = game.EventTypeId;
                 if (eventTypeId == EventType.Football)
                     sport = new FootballStat();
