@@ -35,6 +35,7 @@ namespace NortaTor.F.GameStatus.Stats
         /// </summary>
         private string homeNameSaved;
         private string awayNameSaved;
+        private string savedEventId;
         private bool isName, isSeed, isEmpty;
         private bool isSets, isAces, isDblFaults, isBreaks;
 
@@ -104,12 +105,18 @@ namespace NortaTor.F.GameStatus.Stats
         }
 
         /// <summary>
-        /// The first non-empty feed names are saved and never overwritten. When the feed has no
+        /// The first non-empty feed names are saved and kept for that event. When the feed has no
         /// home name, both names come from the saved pair, which is looked up once from the
         /// market's runners if still empty.
         /// </summary>
         private void SetGetNames(string eventId)
         {
+            if (eventId != savedEventId)
+            {
+                homeNameSaved = null;
+                awayNameSaved = null;
+                savedEventId = eventId;
+            }
             if (!string.IsNullOrEmpty(Home.Name))
             {
                 if (string.IsNullOrEmpty(homeNameSaved))
