@@ -75,6 +75,7 @@ namespace NortaTor.F.GameStatus
             {
                 ProgressBarFull();
                 DisplayProgressBar();
+                return;
             }
             if (instance.IsInPlay)
             {
