@@ -143,7 +143,7 @@ namespace NortaTor.F.PracticeMode
             CurrentOrderSummary o = (sender as Ordr).COS;
 
             // Orders that have already been cancelled or replaced are ignored.
-            if (!Orders.Select(it => it.BetId).Contains(o.BetId)) return;
+            if (!Orders.Any(it => object.ReferenceEquals(it, o))) return;
 
             if (o.Status.IsMatched()) return;
 
