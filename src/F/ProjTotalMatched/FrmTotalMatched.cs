@@ -4,6 +4,7 @@ using NortaTor.F.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -424,6 +425,7 @@ namespace NortaTor.F.ProjTotalMatched
                 openFileDialog.FileName = defaultXmlFileName;
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
+                    ds.Clear();
                     ds.ReadXml(openFileDialog.FileName);
                     // Messages read from the file are dropped, so only this session's log remains.
                     ds.Messages.Clear();
@@ -507,7 +509,8 @@ namespace NortaTor.F.ProjTotalMatched
                 if (txtFilterTeam.Text.Length > 0)
                     criterias.Add("(Team1 LIKE '%" + EscapeLikeValue(txtFilterTeam.Text) + "%' OR Team2 LIKE '%" + EscapeLikeValue(txtFilterTeam.Text) + "%')");
                 if (dtpFilterOpenDate.Checked)
-                    criterias.Add("OpenDate = '" + dtpFilterOpenDate.Value.ToShortDateString() + "'");
+                    criterias.Add("(OpenDate >= #" + dtpFilterOpenDate.Value.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) +
+                        "# AND OpenDate < #" + dtpFilterOpenDate.Value.Date.AddDays(1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)");
 
                 // With no criteria the filter is empty, and all records are shown.
                 string filter = string.Join(" AND ", criterias);
