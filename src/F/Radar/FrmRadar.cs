@@ -63,7 +63,9 @@ namespace NortaTor.F.Radar
                     if (startIndex == -1) break;
                     // The name is the text between the marker's closing '>' and the next '<';
                     // class="homeTeam">Home FC< gives "Home FC".
-                    startIndex = data.IndexOf('>', startIndex) + 1;
+                    var closeIndex = data.IndexOf('>', startIndex);
+                    if (closeIndex == -1) break;
+                    startIndex = closeIndex + 1;
                     var endIndex = data.IndexOf('<', startIndex);
                     var team = data.Substring(startIndex, endIndex - startIndex);
                     // Appends, so names from earlier files stay.
