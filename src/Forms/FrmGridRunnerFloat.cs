@@ -403,7 +403,7 @@ namespace NortaTor.Forms
         {
             // The first form marked as merge-possible takes all of this form's runners. Runners it
             // already has are skipped by AddRunner. This form then closes.
-            FrmGridRunnerFloat frmStat = GridRunnerFloatForms.GetMarketForms(null).Where(it => it.mergeFormsPossible).FirstOrDefault();
+            FrmGridRunnerFloat frmStat = GridRunnerFloatForms.GetMarketForms(null).Where(it => it != this && it.mergeFormsPossible).FirstOrDefault();
             if(frmStat != null)
             {
                 foreach(UcMarketViewRow it in pnlRunners.Controls.OfType<UcMarketViewRow>())
