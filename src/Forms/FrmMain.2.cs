@@ -143,7 +143,10 @@ namespace NortaTor.Forms
 
 				// mCat can still be null here when neither the cache nor the tree node supplied a
 				// catalogue.
-				MatchingOrder.PrikaziZaMarket(mCat.MarketId);
+				if(mCat != null)
+				{
+					MatchingOrder.PrikaziZaMarket(mCat.MarketId);
+				}
 			}
 			else
 			{
