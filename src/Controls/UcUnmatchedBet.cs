@@ -541,7 +541,7 @@ namespace NortaTor.Controls
                     ReductSizeBetAsync(oldStake - stake);
             }
 
-            if (stake == oldStake)
+            if (price != oldPrice)
                 ReplaceBetAsync();
             frmMain.RefreshWalletReq();
         }
