@@ -567,7 +567,7 @@ namespace NortaTor.Controls
             PokreniOdbrojavanje(CDownAction.Change);
             ReplaceExecutionReport replaceRep = await Task.Run(() => NortaTor.F.Data.BfDataSupplier.AsyncClient.ReplaceOrder(MarketId, replaceInst, custRef));
             if (!replaceRep.RepOK())
-                Logger.AddToLog(string.Format("Replace order failed. Error: {0}, \r\n{1}", replaceRep.ErrorCode, replaceRep.InstructionReports.FirstOrDefault()?.Status),
+                Logger.AddToLog(string.Format("Replace order failed. Error: {0}, \r\n{1}", replaceRep?.ErrorCode, replaceRep?.InstructionReports.FirstOrDefault()?.Status),
                     LoggerMsgType.AppMsg);
             else if (custRef != null)
                 DictBetIdCustRef.Register(replaceRep.InstructionReports[0].PlaceInstructionReport.BetId, replaceRep.CustomerRef);

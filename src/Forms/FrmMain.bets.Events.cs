@@ -68,7 +68,7 @@ namespace NortaTor.Forms
             // user.
             if (!report.RepOK())
             {
-                Logger.AddToLog("Order is not canceled. Error: " + report.ErrorCode, LoggerMsgType.UserMsg);
+                Logger.AddToLog("Order is not canceled. Error: " + report?.ErrorCode, LoggerMsgType.UserMsg);
             }
             else
             {
