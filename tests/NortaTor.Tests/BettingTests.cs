@@ -98,6 +98,21 @@ namespace NortaTor.Tests
             Ui.WaitUntil(() => !Application.OpenForms.OfType<FrmSettings>().Any(), "the settings dialog closed");
         }
 
+        /// <summary>The grid's prices a side chosen in the Settings dialog; the grid is built again to show them.</summary>
+        static void GridPricesFromSettings(int count)
+        {
+            Ui.Post(() => App.Ctl<ToolStripMenuItem>("settingsToolStripMenuItem").PerformClick());
+            Ui.WaitUntil(() => Application.OpenForms.OfType<FrmSettings>().Any(f => f.Visible), "the settings dialog");
+            Ui.Run(() =>
+            {
+                var frm = Application.OpenForms.OfType<FrmSettings>().Single();
+                AccountSettingsTests.SettingsRow<NumericUpDown>(frm, "Grid available prices").Value = count;
+                ((Button)frm.AcceptButton).PerformClick();
+                App.Main.PrikazMarketa = PrikazMarketa.LadderVert;
+            });
+            Ui.WaitUntil(() => !Application.OpenForms.OfType<FrmSettings>().Any(), "the settings dialog closed");
+        }
+
         // ---- what the user sees ------------------------------------------------------------------------------
 
         /// <summary>The Bets tab's unmatched rows of a runner (the shown market's).</summary>
@@ -156,6 +171,23 @@ namespace NortaTor.Tests
                 Assert.Equal(7, m.Stake);
                 Assert.Equal(best, m.Odds);
             });
+
+            // With one grid price a side, a click opens the window with that price and the others empty.
+            int prices = UserSettings.GridAvailablePricesCount;
+            try
+            {
+                GridPricesFromSettings(1);
+                Open(OuRealMadrid, PrikazMarketa.Grid);
+                best = Ui.Run(() => Price(Best(Row(Under), Side.BACK)));
+                f = PlaceBetWindow(Under, Side.BACK);
+                Ui.Run(() =>
+                {
+                    Assert.Equal(best, Price(App.Get<UcBetButton>(f, "btnBack1")));
+                    Assert.True(string.IsNullOrEmpty(App.Get<UcBetButton>(f, "btnBack2").TextKvota));
+                    f.Close();
+                });
+            }
+            finally { GridPricesFromSettings(prices); }
         }
 
         [Fact]
@@ -527,6 +559,24 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => Unmatched(Under).Select(Odds).SequenceEqual(new[] { 1.95 }), "the bet at the new odds");
                 Assert.Equal(1.95, Resting(OuLiverpool).Single().PriceSize.Price);
 
+                // New odds and a new stake together: the bet is moved and the stake change ignored.
+                Ui.Run(() =>
+                {
+                    var u = Unmatched(Under).Single();
+                    App.Get<UcOdds>(u, "ucOdds").Value = 1.96;
+                    App.Get<UcStake>(u, "txtStake").Value = 4;
+                    App.Get<Button>(u, "btnSubmit").PerformClick();
+                });
+                Ui.WaitUntil(() => Resting(OuLiverpool).Single().PriceSize.Price == 1.96, "the bet at the odds typed with a stake");
+                Assert.Equal(5, Resting(OuLiverpool).Single().SizeRemaining);
+
+                // Nothing changed: Submit sends nothing, the bet keeps its id.
+                Ui.WaitUntil(() => Unmatched(Under).Select(u => (Odds(u), Stake(u))).SequenceEqual(new[] { (1.96, 5.0) }), "the moved bet shown");
+                string id = Resting(OuLiverpool).Single().BetId;
+                Ui.Run(() => App.Get<Button>(Unmatched(Under).Single(), "btnSubmit").PerformClick());
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(id, Resting(OuLiverpool).Single().BetId);
+
                 // A smaller stake: reduced.
                 Ui.Run(() =>
                 {
@@ -555,6 +605,19 @@ namespace NortaTor.Tests
                 Ui.Run(() => Click(App.Get<Label>(Unmatched(Under).Single(), "lblKeep")));
                 Ui.WaitUntil(() => Resting(OuLiverpool).Single().PersistenceType == PersistenceType.PERSIST, "the bet kept");
                 Ui.WaitUntil(() => Unmatched(Under).Single().KeepTheBet, "K shown on");
+
+                // The same on the ladder's row: new odds with a new stake move the bet, the stake change ignored.
+                string betId = Resting(OuLiverpool).Single().BetId;
+                Func<UcUnmatchedSmall> row = () => Ladder(Under).PnlUnmatched.Controls.OfType<UcUnmatchedSmall>().FirstOrDefault(s => s.BetId == betId);
+                Ui.WaitUntil(() => row()?.UBet.Price == 1.96, "the bet under the ladder");
+                Ui.Run(() =>
+                {
+                    App.Get<UcOdds>(row(), "ucOdds").Value = 1.97;
+                    App.Get<UcStake>(row(), "ucStake").Value = 2;
+                    Click(App.Get<UcPicBoxButton>(row(), "btnSubmit"));
+                });
+                Ui.WaitUntil(() => Resting(OuLiverpool).Single().PriceSize.Price == 1.97, "the ladder's bet at the odds typed with a stake");
+                Assert.Equal(6, Resting(OuLiverpool).Single().SizeRemaining);
             }
             finally { CancelResting(OuLiverpool); }
         }

@@ -151,6 +151,13 @@ namespace NortaTor.Tests
                 UserSettings.MiddleClick = true;
                 Ui.Run(() =>
                 {
+                    // Beside the last tab, over no tab: the shown tab stays.
+                    var last = tabs.GetTabRect(tabs.TabCount - 1);
+                    var off = new MouseEventArgs(MouseButtons.Middle, 1, last.Right + 20, last.Y + last.Height / 2, 0);
+                    Raise(tabs, "OnMouseDown", off);
+                    Raise(tabs, "OnMouseUp", off);
+                    Assert.Equal(a, tabs.SelectedTab);
+
                     var r = tabs.GetTabRect(tabs.TabPages.IndexOf(a));
                     var p = new System.Drawing.Point(r.X + 5, r.Y + r.Height / 2);
                     Raise(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Middle, 1, p.X, p.Y, 0));

@@ -42,6 +42,21 @@ namespace NortaTor.Tests
         }
 
         [Fact]
+        public void HorizontalLadder_TheTotalsColumnPlacesNoBetAndCancelsTheWholeSide()
+        {
+            // Ten whole cells and part of another: columns 0-8 hold prices, column 9 the totals.
+            int s = LadderGraphicsHoriz.sirinaCjelije, h = LadderGraphicsHoriz.visinaCjelije;
+            using (var ctrl = new System.Windows.Forms.Panel { ClientSize = new System.Drawing.Size(2 + 10 * s + s - 1, 5 * h) })
+            {
+                Assert.True(LadderGraphicsHoriz.KlikNaPlaceBet(new System.Drawing.Point(8 * s + 1, h + 1), out _, out int red, ctrl));
+                Assert.Equal(8, red);
+                Assert.False(LadderGraphicsHoriz.KlikNaPlaceBet(new System.Drawing.Point(9 * s + 1, h + 1), out _, out _, ctrl));
+                Assert.Equal(ClickOnCancelResult.WholeSideLay,
+                    LadderGraphicsHoriz.KlikNaCancelBet(new System.Drawing.Point(9 * s + 1, 1), out _, out _, LadderRotation.Rotation0, ctrl));
+            }
+        }
+
+        [Fact]
         public void Ladder_IndexAndPriceRoundTripAndClampOutsideTheLadder()
         {
             for (int i = Kvota.MinIndex; i <= Kvota.MaxIndex; i++)

@@ -152,6 +152,35 @@ namespace NortaTor.Tests
         }
 
         [Fact]
+        public void StopLoss_FiresWhileAnotherTabIsShown()
+        {
+            App.EnsureLoggedIn();
+            var rd = OpenMarket(Hurdle, "Ferry Bridge");
+            var r = Book(rd);
+            double ltp = r.LastPriceTraded ?? 0, lay = r.ExchangePrices.AvailableToLay[0].Price, back = r.ExchangePrices.AvailableToBack[0].Price;
+            var (side, price) = ltp < lay ? (Side.LAY, lay) : (Side.BACK, back);
+            try
+            {
+                var before = MyOrders(Hurdle, rd, StopLoss.COR_oznaka).Select(o => o.BetId).ToList();
+                ClickLadder(rd, side, price, 2, MouseButtons.Right);
+                Assert.NotNull(Ui.Run(() => StopLoss.StopLossForRunner(Hurdle, rd.RunId)));
+                Ui.Run(() => App.Ctl<TabControl>("tcMarkets").SelectedTab = App.Ctl<TabPage>("tpMarketHome"));
+
+                Assert.Equal(ExecutionReportStatus.SUCCESS, Place(OtherTrader(), Hurdle, rd, side, price, 2).Status);
+
+                Ui.WaitUntil(() => MyOrders(Hurdle, rd, StopLoss.COR_oznaka).Any(o => !before.Contains(o.BetId)), "the stop bet on the market behind");
+                var bet = MyOrders(Hurdle, rd, StopLoss.COR_oznaka).Single(o => !before.Contains(o.BetId));
+                Assert.Equal((side, price, 2.0), (bet.Side, bet.PriceSize.Price, bet.PriceSize.Size));
+            }
+            finally
+            {
+                Ui.Run(() => StopLoss.RemoveForRunner(Hurdle, rd.RunId, null));
+                CancelMine(Hurdle);
+                OpenMarket(Hurdle, "Ferry Bridge");
+            }
+        }
+
+        [Fact]
         public void StopLoss_RightClickAgainOnTheSamePriceRemovesTheStop_AndOnlyTheToolsRunnerGetsOne()
         {
             App.EnsureLoggedIn();
