@@ -67,8 +67,7 @@ namespace NortaTor.Forms
          {
             try
             {
-               string marketId = MainMCat.MarketId.ToString();
-               string url = $@"https://videoplayer.betfair.com/GetPlayer.do?popup=true&allowPopup=false&mID={marketId}&tr=10";
+               string url = $@"https://videoplayer.betfair.com/GetPlayer.do?popup=true&allowPopup=false&mID={MainMCat.MarketId}&tr=10";
                // If Chrome cannot be started, the catch shows the Chrome install message instead.
                // When no market is open, nothing happens.
                System.Diagnostics.Process.Start("chrome.exe", url);
