@@ -505,14 +505,14 @@ namespace NortaTor.Classes
             int red = 1;
             foreach (double odd in listaOdd)
             {
-                double uplata = Math.Abs(pivot / (double)odd);
+                double uplata = Math.Abs(pivot / odd);
                 if (uplata >= 0.01)
                 {
                     mDeljenja.DodajUplatu(uplata);
 
                     // For a positive pivot, the levelling bet's profit is subtracted, otherwise it
                     // is added.
-                    double noviProfit = trenutniProfit + Utils.Profit(uplata, (double)odd) * (pivot > 0d ? -1d : 1d);
+                    double noviProfit = trenutniProfit + Utils.Profit(uplata, odd) * (pivot > 0d ? -1d : 1d);
 
                     // provera da li je sa ove uplate mozda postavljena vec bet back a ne lay ili obrnuto
                     if (uBets == null || uBets.Where(it => it.Price == odd).Count() == 0 || UBetUPogresnojKoloni(uBets, odd, kolona))

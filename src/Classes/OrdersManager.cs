@@ -107,9 +107,8 @@ namespace NortaTor.Classes
         }
 
         public Controls.UcUnmatchedBet PostojiNaUnmatchedPanelu(string betId) {
-            var ukl = unmatchedPanel.Controls.OfType<Controls.UcUnmatchedBet>()
+            return unmatchedPanel.Controls.OfType<Controls.UcUnmatchedBet>()
                 .FirstOrDefault(it => it.BetId == betId);
-            return ukl;
         }
 
         /// <summary>The bet's row not already taken: each matched part of one bet keeps a row of its own.</summary>

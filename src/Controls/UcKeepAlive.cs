@@ -29,11 +29,11 @@ namespace NortaTor.Controls
         public static void SetInterval()
         {
             // postavljamo interval na 6h
-            instance.timer.Interval = (int)(6 * 60 * 60 * 1000);
+            instance.timer.Interval = 6 * 60 * 60 * 1000;
 
             // postavljamo interval na 45min za Svedsku
             if (AppData.ApiEndpoint != null && AppData.ApiEndpoint.Domain == "se")
-                instance.timer.Interval = (int)(45 * 60 * 1000);
+                instance.timer.Interval = 45 * 60 * 1000;
         }
 
         void ChkPokrenuto_CheckedChanged(object sender, EventArgs e)

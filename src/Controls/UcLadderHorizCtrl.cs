@@ -684,7 +684,7 @@ namespace NortaTor.Controls
                         foreach (var ub in uBets.Where(it => it.Side == side))
                         {
                             var idxKvote2 = Kvota.IndeksKvote(ub.Price);
-                            var delta = Math.Abs((int)minDelta - (int)idxKvote2);
+                            var delta = Math.Abs(minDelta - idxKvote2);
                             if (delta < pbrKvota)
                             {
                                 pbrKvota = delta;
@@ -693,8 +693,8 @@ namespace NortaTor.Controls
                         // Both neighbours at the smallest gap are checked. The replace only goes
                         // ahead when exactly one unmatched bet sits at either of them, so an
                         // ambiguous pair of bets does nothing.
-                        var donjaKvota = Kvota.KvotaIndeksa((int)minDelta - pbrKvota, out bool pk);
-                        var gornjaKvota = Kvota.KvotaIndeksa((int)minDelta + pbrKvota, out pk);
+                        var donjaKvota = Kvota.KvotaIndeksa(minDelta - pbrKvota, out bool pk);
+                        var gornjaKvota = Kvota.KvotaIndeksa(minDelta + pbrKvota, out pk);
                         var ovi = uBets.Where(it => it.Side == side && (it.Price == donjaKvota || it.Price == gornjaKvota));
                         if (ovi.Count() == 1)
                         {
@@ -709,7 +709,7 @@ namespace NortaTor.Controls
                             }
                             else
                             {
-                                var ubZaCrvenuKocicu = Kvota.KvotaIndeksa((int)minDelta);
+                                var ubZaCrvenuKocicu = Kvota.KvotaIndeksa(minDelta);
                                 var ucrvenuub = frmMain.PnlUnmatchedFindControl(replaceOrderInfo.BetId);
                                 if (ucrvenuub != null)
                                 {

@@ -321,7 +321,7 @@ namespace NortaTor.Classes.BettingTools
                         Side side = cos.Side.Inverted();
                         // The stop sits on the opposite side, offset from the opening price by the
                         // tool's stake offset.
-                        double price = Kvota.PomeriKvotu(cos.PriceSize.Price, (Int32)usl.StakeOffset, usl.StakeOffsetUnit, cos.Side, false);
+                        double price = Kvota.PomeriKvotu(cos.PriceSize.Price, usl.StakeOffset, usl.StakeOffsetUnit, cos.Side, false);
 
                         StopLoss stopLoss = new StopLoss
                         {

@@ -168,8 +168,7 @@ namespace NortaTor.Classes.MarketNavigation
             MarketTypeGroup mtg = marketTypeGroups.Find(it => it.GroupName == mtName);
             if (mtg == null)
             {
-                string[] retVal = new string[] { mtName };
-                return retVal;
+                return new string[] { mtName };
             }
             return mtg.SubTypes;
         }

@@ -316,8 +316,7 @@ namespace NortaTor.F.FSuspended
             {
                 string pageParam = "page", pageVal = Utils.GetUrlParamValue(url, pageParam);
                 if (pageVal == null || pageVal == "1") return null;
-                string url2 = url.Substring(0, url.IndexOf(pageParam + "=")) + pageParam + "=" + (int.Parse(pageVal) - 1);
-                return url2;
+                return url.Substring(0, url.IndexOf(pageParam + "=")) + pageParam + "=" + (int.Parse(pageVal) - 1);
             }
             catch
             {

@@ -143,7 +143,7 @@ namespace NortaTor.F.FSuspended
                     }
                     // Drops the first two characters of each line; lines shorter than two
                     // characters throw and are skipped.
-                    var line2 = ((string)line.Clone()).Substring(2);
+                    var line2 = line.Substring(2);
                     if (line2.StartsWith("Name") || line2.StartsWith("VID") || line2.StartsWith("CAS"))
                     {
                         lines.Add(line2);
