@@ -22,7 +22,7 @@ namespace NortaTor.Classes
 
         static List<Double> kvote;
         public const double MaxKvota = 1000;
-        public const double MinKvota = (double)1.01;
+        public const double MinKvota = 1.01;
 
         /// <summary>
         /// Tick size for a price: bands are half-open [low, high), so a price on a band edge takes
@@ -141,8 +141,8 @@ namespace NortaTor.Classes
             //ovo je ekstra slucaj:
             if (min == 0 && max == 0)
             {
-                min = 1.01;
-                max = 1000;
+                min = MinKvota;
+                max = MaxKvota;
             }
         }
 
@@ -164,7 +164,7 @@ namespace NortaTor.Classes
             // The vertical display lists prices top-down from high to low, so the first row is
             // half a screen above the midpoint; near either end it is clamped so the screen stays
             // full.
-            indeksPrveKvote = (Int32)(sredina + desnaPolovina);
+            indeksPrveKvote = sredina + desnaPolovina;
 
             if (sredina - desnaPolovina < 0)
                 indeksPrveKvote = ukupnoKockica - 1;
@@ -188,7 +188,7 @@ namespace NortaTor.Classes
             Int32 desnaPolovina = ukupnoKockica / 2;
             // The horizontal display runs from low to high, so it starts half a screen below the
             // midpoint.
-            indeksPrveKvote = (Int32)(sredina - desnaPolovina);
+            indeksPrveKvote = sredina - desnaPolovina;
 
             if (indeksPrveKvote < 0)
                 indeksPrveKvote = 0;

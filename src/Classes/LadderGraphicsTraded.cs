@@ -56,7 +56,7 @@ namespace NortaTor.Classes {
             if (traded && kolona == 2) {
                 // Right-aligned against x = 51 + 100, so text wider than 100 pixels starts left of
                 // the column.
-                horizontalOffset = (int)(100 - (int)size.Width);
+                horizontalOffset = 100 - (int)size.Width;
             } else {
                 horizontalOffset = (int)((sirinaCjelije - size.Width) / 2) - 1;
             }
@@ -91,7 +91,7 @@ namespace NortaTor.Classes {
             double gornjaGranicaKvote;
             // -1 means start from the top of the ladder, using 1000 as the upper price bound.
             if (indeksPrveKvote == -1) {
-                gornjaGranicaKvote = 1000;
+                gornjaGranicaKvote = Kvota.MaxKvota;
                 indeksPrveKvote = Kvota.MaxIndex;
             } else {
                 gornjaGranicaKvote = Kvota.KvotaIndeksa(indeksPrveKvote);

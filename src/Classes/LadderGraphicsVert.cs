@@ -288,11 +288,11 @@ namespace NortaTor.Classes
 
 			// 1 marks the top end of the range and -1 the bottom end. If both hold, -1 wins
 			// because it is set last.
-			if (kvote.First() == 1000.ToString())
+			if (kvote.First() == Kvota.MaxKvota.ToString())
 			{
 				prikazNaGranici = 1;
 			}
-			if (kvote.Last() == 1.01.ToString())
+			if (kvote.Last() == Kvota.MinKvota.ToString())
 			{
 				prikazNaGranici = -1;
 			}

@@ -102,7 +102,7 @@ namespace NortaTor.Classes
           UserSettings.RefreshRateSameValues = true;
           UserSettings.RefreshRateProfitLoss =
                           UserSettings.RefreshRateBets =
-                          UserSettings.RefreshRateMarketData = 200;
+                          UserSettings.RefreshRateMarketData = UserSettings.RefreshRateDefault;
         }
         else {
           UserSettings.RefreshRateSameValues
@@ -113,19 +113,19 @@ namespace NortaTor.Classes
           UserSettings.RefreshRateMarketData
 
 
-                          = ps.GetInt(Props.RefreshRateMarketData, 200,
+                          = ps.GetInt(Props.RefreshRateMarketData, UserSettings.RefreshRateDefault,
                           UserSettings.RefreshRateValid);
 
           UserSettings.RefreshRateBets
 
 
-                          = ps.GetInt(Props.RefreshRateBets, 200,
+                          = ps.GetInt(Props.RefreshRateBets, UserSettings.RefreshRateDefault,
                           UserSettings.RefreshRateValid);
 
           UserSettings.RefreshRateProfitLoss
 
 
-                          = ps.GetInt(Props.RefreshRateProfitLoss, 200,
+                          = ps.GetInt(Props.RefreshRateProfitLoss, UserSettings.RefreshRateDefault,
                           UserSettings.RefreshRateValid);
         }
         // This reads the rates assigned above, so it must stay after both branches of the if.

@@ -122,9 +122,9 @@ namespace NortaTor.F.Data
             // A zero price means there is no offer on that side. Clamping to 1.01 and 1000 keeps
             // the division above from dividing by zero.
             if (bestBack == 0)
-                bestBack = 1.01;
+                bestBack = Kvota.MinKvota;
             if (bestLay == 0)
-                bestLay = 1000;
+                bestLay = Kvota.MaxKvota;
             Side side;
             double price;
             // A zero net stake also takes this branch. It yields a zero stake, which the size
