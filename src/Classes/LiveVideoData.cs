@@ -83,10 +83,10 @@ namespace NortaTor.Classes
 			var l = str.Length - 1;	// position pointer to the end
 			for (; l >= 0 && str[l] != ')'; l--);	// skip last closed bracket
 			l--;
-			var nVarXac = 9;
+			var preostaloZareza = 9;
 			bool zgrada = false;
 			bool navod = false;
-			while (l >= 0 && nVarXac > 0)
+			while (l >= 0 && preostaloZareza > 0)
 			{
 				char c = str[l];
 				if (!navod)
@@ -116,13 +116,13 @@ namespace NortaTor.Classes
 
 				if (!zgrada && !navod && c == ',') // uhvatio zarez van zgrade i navoda
 				{
-					if (nVarXac == 7)
+					if (preostaloZareza == 7)
 					{
 						var d = str.IndexOf(',', l + 1);
 						eventId = str.Substring(l + 1, d - l - 1);
 					}
 
-					nVarXac--;
+					preostaloZareza--;
 				}
 
 				l--;

@@ -254,12 +254,12 @@ namespace NortaTor.Controls
 
                 // The stake lists are cleared even when Pop returns null, but the tab is removed
                 // only when Pop returns a page.
-                var qwe = FrmMain.Instance.LastVisitedPages.Pop(tp);
-                if (qwe != null)
+                var previousPage = FrmMain.Instance.LastVisitedPages.Pop(tp);
+                if (previousPage != null)
                 {
                     // The tab to return to is selected before removal, so the removed page is
                     // never the selected one.
-                    this.SelectedTab = qwe; //ovo je potrebno kada se zatvori tab markeeta a on je selektovan telli jos neki taj?
+                    this.SelectedTab = previousPage; //ovo je potrebno kada se zatvori tab markeeta a on je selektovan telli jos neki taj?
                     this.Controls.Remove(tp);
                 }
 

@@ -70,17 +70,17 @@ namespace NortaTor.Controls
 			// only for the part of the delay still left.
 			if (UBet.BetId == UBetsInCDown.CDownBetId)
 			{
-				var markHasReachedProgressConfirmed = BfDataSupplier.GetCurrentMBook(UBet.MarketId);
-				if (markHasReachedProgressConfirmed != null && markHasReachedProgressConfirmed.BetDelay != null)
+				var mbook = BfDataSupplier.GetCurrentMBook(UBet.MarketId);
+				if (mbook != null && mbook.BetDelay != null)
 				{
-					int markHasReachedProgressConfirmedBetDelay = UBet.BetDelay((int)markHasReachedProgressConfirmed.BetDelay);
+					int betDelay = UBet.BetDelay(mbook.BetDelay);
 					TimeSpan alreadyElapsed = CorrectTime.Now - UBet.PlacedDate;
 					// If the delay has already run out, no countdown starts and the row shows the
 					// normal editors.
-					if (alreadyElapsed.TotalSeconds < markHasReachedProgressConfirmedBetDelay)
+					if (alreadyElapsed.TotalSeconds < betDelay)
 					{
 						// start la quenta
-						StartCDown(TimeSpan.FromSeconds(markHasReachedProgressConfirmedBetDelay).Add(-alreadyElapsed));
+						StartCDown(TimeSpan.FromSeconds(betDelay).Add(-alreadyElapsed));
 					}
 				}
 			}

@@ -489,10 +489,10 @@ namespace NortaTor.Classes.Json
                 if (UserSettings.PracticeMode)
                 {
                     // Practice mode builds one entry per id, in the order the ids are given.
-                    var AAA = new List<MarketProfitAndLoss>();
+                    var result = new List<MarketProfitAndLoss>();
                     foreach (var marketID in marketIDs)
-                        AAA.Add(PracticeOrders.GetMarketProfitAndLoss(marketID));
-                    return AAA;
+                        result.Add(PracticeOrders.GetMarketProfitAndLoss(marketID));
+                    return result;
                 }
                 else
                     return client.listMarketProfitAndLoss(marketIDs);
