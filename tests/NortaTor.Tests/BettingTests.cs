@@ -84,33 +84,29 @@ namespace NortaTor.Tests
 
         static void SetLadderStake(UcLadderVertCtrl l, double stake) => App.Get<TextBox>(l, "txtStake").Text = stake.ToString();
 
-        /// <summary>The matched bets display chosen in the Settings dialog.</summary>
-        static void MatchedDisplayFromSettings(MatchedDisplay display)
+        /// <summary>A value of the Settings dialog, set in its row and applied with OK.</summary>
+        static void FromSettings(Action<FrmSettings> set)
         {
             Ui.Post(() => App.Ctl<ToolStripMenuItem>("settingsToolStripMenuItem").PerformClick());
             Ui.WaitUntil(() => Application.OpenForms.OfType<FrmSettings>().Any(f => f.Visible), "the settings dialog");
             Ui.Run(() =>
             {
                 var frm = Application.OpenForms.OfType<FrmSettings>().Single();
-                AccountSettingsTests.SettingsRow<ComboBox>(frm, "Matched bets display").SelectedItem = display;
+                set(frm);
                 ((Button)frm.AcceptButton).PerformClick();
             });
             Ui.WaitUntil(() => !Application.OpenForms.OfType<FrmSettings>().Any(), "the settings dialog closed");
         }
 
+        /// <summary>The matched bets display chosen in the Settings dialog.</summary>
+        static void MatchedDisplayFromSettings(MatchedDisplay display) =>
+            FromSettings(frm => AccountSettingsTests.SettingsRow<ComboBox>(frm, "Matched bets display").SelectedItem = display);
+
         /// <summary>The grid's prices a side chosen in the Settings dialog; the grid is built again to show them.</summary>
         static void GridPricesFromSettings(int count)
         {
-            Ui.Post(() => App.Ctl<ToolStripMenuItem>("settingsToolStripMenuItem").PerformClick());
-            Ui.WaitUntil(() => Application.OpenForms.OfType<FrmSettings>().Any(f => f.Visible), "the settings dialog");
-            Ui.Run(() =>
-            {
-                var frm = Application.OpenForms.OfType<FrmSettings>().Single();
-                AccountSettingsTests.SettingsRow<NumericUpDown>(frm, "Grid available prices").Value = count;
-                ((Button)frm.AcceptButton).PerformClick();
-                App.Main.PrikazMarketa = PrikazMarketa.LadderVert;
-            });
-            Ui.WaitUntil(() => !Application.OpenForms.OfType<FrmSettings>().Any(), "the settings dialog closed");
+            FromSettings(frm => AccountSettingsTests.SettingsRow<NumericUpDown>(frm, "Grid available prices").Value = count);
+            Ui.Run(() => App.Main.PrikazMarketa = PrikazMarketa.LadderVert);
         }
 
         // ---- what the user sees ------------------------------------------------------------------------------

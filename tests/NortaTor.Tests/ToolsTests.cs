@@ -113,6 +113,17 @@ namespace NortaTor.Tests
             c.placeOrders(marketId, null, new List<PlaceInstruction> { new PlaceInstruction { OrderType = OrderType.LIMIT, SelectionId = rd.SelectionId,
                 Side = side, LimitOrder = new LimitOrder { Price = price, Size = size, PersistenceType = PersistenceType.LAPSE } } });
 
+        /// <summary>
+        /// Where a stop goes that the last traded price has yet to reach: a lay stop fires at or above its price, a back
+        /// stop at or below.
+        /// </summary>
+        static (Side, double) StopAhead(RunnerDescription rd)
+        {
+            var r = Book(rd);
+            double ltp = r.LastPriceTraded ?? 0, lay = r.ExchangePrices.AvailableToLay[0].Price, back = r.ExchangePrices.AvailableToBack[0].Price;
+            return ltp < lay ? (Side.LAY, lay) : (Side.BACK, back);
+        }
+
         // ---- job 46: stop loss ----------------------------------------------------------------------------------------
 
         [Fact]
@@ -120,11 +131,7 @@ namespace NortaTor.Tests
         {
             App.EnsureLoggedIn();
             var rd = OpenMarket(Hurdle, "Ferry Bridge");
-            var r = Book(rd);
-            // The stop goes where the last traded price has yet to move: a lay stop fires at or above its price, a
-            // back stop at or below.
-            double ltp = r.LastPriceTraded ?? 0, lay = r.ExchangePrices.AvailableToLay[0].Price, back = r.ExchangePrices.AvailableToBack[0].Price;
-            var (side, price) = ltp < lay ? (Side.LAY, lay) : (Side.BACK, back);
+            var (side, price) = StopAhead(rd);
             try
             {
                 ClickLadder(rd, side, price, 2, MouseButtons.Right);
@@ -156,9 +163,7 @@ namespace NortaTor.Tests
         {
             App.EnsureLoggedIn();
             var rd = OpenMarket(Hurdle, "Ferry Bridge");
-            var r = Book(rd);
-            double ltp = r.LastPriceTraded ?? 0, lay = r.ExchangePrices.AvailableToLay[0].Price, back = r.ExchangePrices.AvailableToBack[0].Price;
-            var (side, price) = ltp < lay ? (Side.LAY, lay) : (Side.BACK, back);
+            var (side, price) = StopAhead(rd);
             try
             {
                 var before = MyOrders(Hurdle, rd, StopLoss.COR_oznaka).Select(o => o.BetId).ToList();
