@@ -114,7 +114,7 @@ namespace NortaTor.Classes
 		private static Timer timPrimarni;
 		private static Timer timSekundarni;
 		
-		private static async void TimSekundarni_Tick(object sender, EventArgs e)
+		private static void TimSekundarni_Tick(object sender, EventArgs e)
 		{
 			try
 			{
@@ -183,7 +183,7 @@ namespace NortaTor.Classes
 			}
 		}
 
-		private static async void TimPrimarni_Tick(object sender, EventArgs e)
+		private static void TimPrimarni_Tick(object sender, EventArgs e)
 		{
 			if (MarketiZaPracenje.Count == 0)
 				return;
