@@ -348,6 +348,24 @@ namespace NortaTor.Tests
                 App.Ctl<Button>("btnMNavEM1").PerformClick();
             });
             Ui.WaitUntil(() => Node(tvMain.Nodes, "Soccer") != null && Node(tvMain.Nodes, "Soccer") != soccerBefore, "the menu rebuilt");
+
+            // No menu file and a failed download (an expired session): the refresh buttons come back, nothing escapes,
+            // and the next refresh shows the menu.
+            int errors = Ui.Errors.Count;
+            Ui.Run(() =>
+            {
+                string token = AppData.SessionToken;
+                System.IO.File.Delete(System.IO.Path.Combine(AppData.FolderPath, "menu.json"));
+                AppData.SessionToken = "expired";
+                App.Ctl<Button>("btnMNavEM1").PerformClick();
+                AppData.SessionToken = token;
+            });
+            Ui.Run(() => Application.DoEvents());
+            Ui.Run(() => Assert.True(App.Ctl<Button>("btnRefreshMenuMarkets").Enabled && fav.Enabled, "the menu usable again"));
+            Assert.Equal(errors, Ui.Errors.Count);
+            soccerBefore = Ui.Run(() => Node(tvMain.Nodes, "Soccer"));
+            Ui.Run(() => App.Ctl<Button>("btnMNavEM1").PerformClick());
+            Ui.WaitUntil(() => Node(tvMain.Nodes, "Soccer") != null && Node(tvMain.Nodes, "Soccer") != soccerBefore, "the menu shown again");
         }
 
         [Fact]

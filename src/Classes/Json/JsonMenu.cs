@@ -69,10 +69,19 @@ namespace NortaTor.Classes.Json
                 return;
             }
             InProgress = true;
-            await DownloadMenuAsync();
-            if (displayTopLevelNodes)
+            try
             {
-                DisplayTopLevelNodes();
+                await DownloadMenuAsync();
+                if (displayTopLevelNodes)
+                {
+                    DisplayTopLevelNodes();
+                }
+            }
+            catch (Exception e)
+            {
+                // A missing or unreadable menu file is logged, so the tree and the refresh
+                // buttons are enabled again.
+                Logger.AddToLog(e, LoggerMsgType.AppMsg);
             }
             InProgress = false;
         }
@@ -95,8 +104,9 @@ namespace NortaTor.Classes.Json
 
                 var s = response.GetResponseStream();
 
-                // Overwrites any earlier menu.json.
-                using (Stream fileStream = File.Create(Path.Combine(AppData.FolderPath, FILE_NAME)))
+                // The body is read in full before it overwrites any earlier menu.json, so a failed
+                // download leaves the earlier file as it was.
+                using (var bodyStream = new MemoryStream())
                 {
                     // The body is always read as gzip, whatever encoding the server picks.
                     using (Stream decompressedStream = new GZipStream(s, CompressionMode.Decompress))
@@ -105,10 +115,11 @@ namespace NortaTor.Classes.Json
                         var nRead = await decompressedStream.ReadAsync(buffer, 0, buffer.Length);
                         while (nRead > 0)
                         {
-                            fileStream.Write(buffer, 0, nRead);
+                            bodyStream.Write(buffer, 0, nRead);
                             nRead = await decompressedStream.ReadAsync(buffer, 0, buffer.Length);
                         }
                     }
+                    File.WriteAllBytes(Path.Combine(AppData.FolderPath, FILE_NAME), bodyStream.ToArray());
                 }
                 s.Close();
                 response.Close();
