@@ -326,6 +326,10 @@ namespace NortaTor.Tests
                 Ui.WaitUntil(() => MyOrders(Hurdle, rd, "TO").Any(), "the tick offset bet");
                 var bet = MyOrders(Hurdle, rd, "TO").Single();
                 Assert.Equal((Side.BACK, Kvota.PomeriKvotuTicks(level.Price, 2, Side.LAY, true), 2.0), (bet.Side, bet.PriceSize.Price, bet.PriceSize.Size));
+                // The tool's own resting bet gets no tick offset of its own.
+                Thread.Sleep(1500);
+                Assert.Equal(OrderStatus.EXECUTABLE, MyOrders(Hurdle, rd, "TO").Single().Status);
+                Ui.Run(() => Assert.DoesNotContain(TickOffset.TickOffsetsForMarket(Hurdle), t => t.Order.BetId == bet.BetId));
             }
             finally
             {

@@ -232,6 +232,7 @@ namespace NortaTor.Classes.BettingTools
                         .Where(it => it.Status == OrderStatus.EXECUTABLE
                     && it.SentReqDate >= poslednjaObrada
                     && !PostojiTOSaCORNom(it.CustomerOrderRef.UzmiCORN("ORD"))
+                    && !it.CustomerOrderRef.SadrziOznaku(COR_oznaka)
                     && !it.CustomerOrderRef.SadrziOznaku("SHR")
                     && !it.CustomerOrderRef.SadrziOznaku("SL")).ToList())
                 {
