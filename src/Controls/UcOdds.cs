@@ -43,10 +43,11 @@ namespace NortaTor.Controls
             {
                 double oldValue = Value;
                 double kv = Kvota.TryParse(txtOdds.Text);
-                // The text is rewritten only when it is empty or parses to a different value, so
-                // text the user is typing that already matches is not replaced.
+                // The text is rewritten, with the corrected odds, only when it is empty or parses
+                // to a different value, so text the user is typing that already matches is not
+                // replaced.
                 if (txtOdds.Text == "" || (kv != 0 && kv != value))
-                    txtOdds.Text = Kvota.ToString(value);
+                    txtOdds.Text = Kvota.ToString(Kvota.IspravkaKvote(value));
                 value = Kvota.IspravkaKvote(value);
                 numOdds.Value = Kvota.IndeksKvote(value);
                 // The parameter value is snapped to a valid step before it is stored, so the field
@@ -87,6 +88,8 @@ namespace NortaTor.Controls
         private void txtOdds_Leave(object sender, EventArgs e)
         {
             UcitajValue();
+            // Text that is not a ladder price is replaced by the odds the box holds once it is left.
+            txtOdds.Text = Kvota.ToString(Value);
         }
 
         private void txtOdds_TextChanged(object sender, EventArgs e)

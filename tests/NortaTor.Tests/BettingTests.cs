@@ -545,6 +545,17 @@ namespace NortaTor.Tests
                 Ui.Run(() => { SetLadderStake(Ladder(Under), 5); App.LadderClick(Ladder(Under), 1, 1.98); });
                 Ui.WaitUntil(() => Unmatched(Under).Any(u => Odds(u) == 1.98), "the resting lay");
 
+                // Odds typed off the ladder: once the box is left it shows the odds a Submit would send.
+                Ui.Run(() =>
+                {
+                    var u = Unmatched(Under).Single();
+                    var odds = App.Get<TextBox>(App.Get<UcOdds>(u, "ucOdds"), "txtOdds");
+                    odds.Focus();
+                    odds.Text = "1.955";
+                    App.Get<UcStake>(u, "txtStake").Focus();
+                    Assert.Equal(("1.98", 1.98), (odds.Text, Odds(u)));
+                });
+
                 // New odds, Submit: the bet is moved.
                 Ui.Run(() =>
                 {
