@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BV.Settings;
 using NortaTor.Classes;
+using NortaTor.Classes.TO;
 using NortaTor.Controls;
 using Xunit;
 
@@ -90,6 +91,10 @@ namespace NortaTor.Tests
             if (Ui.Run(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard)) App.LogOut();
             Ui.Run(() => App.Main.PnlLogin.ChkRememberUserChecked = true);
             App.LogIn("trader1", "pass1");
+            var first = Lay();
+            Assert.Equal(ExecutionReportStatus.SUCCESS, F.Data.BfDataSupplier.AsyncClient.PlaceOrder(Market, first)?.Status);
+            F.Data.BfDataSupplier.AsyncClient.CancelOrders(Market, new System.Collections.Generic.List<CancelInstruction>());
+            int orderNumber = F.COR.CustOrdRef.UzmiCORN(first.CustomerOrderRef);
 
             App.LogOut();
 
@@ -105,7 +110,31 @@ namespace NortaTor.Tests
                 Assert.Equal("trader1@example.com", pnl.TxtEmailText);
                 Assert.True(pnl.ChkLogInBuiltInChecked, "the login method kept");
             });
+
+            // Another user whose saved order count leads to the number the first user's bet took: bets still go through.
+            var ps = new ProgramSettings { FilePath = AppData.FolderPath, User = "trader2" };
+            ps.SetInt("OrdCount", orderNumber - 100);
+            ps.SaveSettings();
+            App.LogIn("trader2", "pass2");
+            try
+            {
+                Assert.Equal(ExecutionReportStatus.SUCCESS, F.Data.BfDataSupplier.AsyncClient.PlaceOrder(Market, Lay())?.Status);
+            }
+            finally
+            {
+                F.Data.BfDataSupplier.AsyncClient.CancelOrders(Market, new System.Collections.Generic.List<CancelInstruction>());
+                App.LogOut();
+            }
         }
+
+        const string Market = "1.231000105";
+
+        /// <summary>A lay at the lowest price, which rests.</summary>
+        static PlaceInstruction Lay() => new PlaceInstruction
+        {
+            OrderType = OrderType.LIMIT, SelectionId = 47972, Side = Side.LAY,
+            LimitOrder = new LimitOrder { Price = Kvota.MinKvota, Size = 2, PersistenceType = PersistenceType.LAPSE }
+        };
 
         [Fact]
         public void Exit_AsksFirstThenSavesSettingsAndEndsTheSession()

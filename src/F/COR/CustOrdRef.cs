@@ -231,12 +231,12 @@ namespace NortaTor.F.COR
         }
 
         /// <summary>
-        /// Resets every counter, but the stored send times are kept, so reusing an "ORD" number
-        /// later throws in GenerisiStavku.
+        /// Resets every counter and the stored send times, so "ORD" numbers can be given out again.
         /// </summary>
         public static void ObrisiSve()
         {
             recnik.Clear();
+            recnikCornSentReq.Clear();
         }
     }
 }
