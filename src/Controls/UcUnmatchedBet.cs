@@ -511,7 +511,7 @@ namespace NortaTor.Controls
 
                         // The new order is placed only when the cancel fully succeeded, so the old
                         // and new orders never both stay open.
-                        if (cancelRep.ErrorCode == ExecutionReportErrorCode.OK && cancelRep.Status == ExecutionReportStatus.SUCCESS)
+                        if (cancelRep.RepOK())
                         {
                             PlaceInstruction placeInst = new PlaceInstruction
                             {
