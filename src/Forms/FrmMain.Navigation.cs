@@ -359,8 +359,9 @@ namespace NortaTor.Forms
 				bool? inPlay = null;
 				TimeRange timeRange = CalculateTimeRange(out goingInPlay, out inPlay);
 				// The query runs on a pool thread so the UI stays responsive; the combo selections
-				// are read into sets beforehand on the UI thread.
-				IList<MarketCatalogue> markets = await Task.Run(() => BfDataSupplier.AsyncClient.ListMarketCatalogueMNav(txtMNavText.Text, countries, eventTypes, marketTypes, timeRange, goingInPlay, inPlay, sort));
+				// and the text are read beforehand on the UI thread.
+				string searchText = txtMNavText.Text;
+				IList<MarketCatalogue> markets = await Task.Run(() => BfDataSupplier.AsyncClient.ListMarketCatalogueMNav(searchText, countries, eventTypes, marketTypes, timeRange, goingInPlay, inPlay, sort));
 				if (markets != null)
 				{
 					string filterDataHeader = GetFilterDataHeader();

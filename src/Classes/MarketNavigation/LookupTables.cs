@@ -67,10 +67,11 @@ namespace NortaTor.Classes.MarketNavigation {
         #endregion
 
         public static void BindComboBoxes(CheckBoxComboBox chcmbCountries, CheckBoxComboBox chcmbEventTypes, CheckBoxComboBox chcmbMarketTypes, ComboBox cmbMNavMarketSort, CheckBoxComboBox chcmbActiveBetsEventTypes) {
-            // Countries has no null check here, unlike EventTypes, so this throws if LoadAll
-            // failed before the list was set.
-            foreach (var country in Countries.OrderBy(it => it.CountryName)) {
-                chcmbCountries.Items.Add(country);
+            // Countries stays null if LoadAll failed before the list was set; the box is then empty.
+            if (Countries != null) {
+                foreach (var country in Countries.OrderBy(it => it.CountryName)) {
+                    chcmbCountries.Items.Add(country);
+                }
             }
             chcmbCountries.ValueMember = "Checked";
             chcmbCountries.WatermarkText = "Countries...";
@@ -104,17 +105,17 @@ namespace NortaTor.Classes.MarketNavigation {
         }
 
         public static async Task LoadMarketTypes(CheckBoxComboBox chcmbMarketTypes, CheckBoxComboBox chcmbEventTypes) {
-            // The client call runs off the UI thread. After await, execution resumes on the UI
-            // context, so Items can be changed there.
-            var mts = await Task.Run(() => LoadMarketTypes(chcmbEventTypes));
+            // The checked sports are read on the UI thread and the client call runs off it. After
+            // await, execution resumes on the UI context, so Items can be changed there.
+            var selEventTypes = SelectedEventTypes(chcmbEventTypes);
+            var mts = await Task.Run(() => LoadMarketTypes(selEventTypes));
             chcmbMarketTypes.Items.Clear();
             foreach (var mt in mts.OrderByDescending(it => it.MarketCount)) {
                 chcmbMarketTypes.Items.Add(mt);
             }
         }
 
-        public static List<MarketTypeResult> LoadMarketTypes(CheckBoxComboBox chcmbEventTypes) {
-            var selEventTypes = SelectedEventTypes(chcmbEventTypes);
+        public static List<MarketTypeResult> LoadMarketTypes(HashSet<string> selEventTypes) {
             var mts = client.ListMarketTypes(selEventTypes);
             mts = MarketTypesGrouping.GroupMarketTypes(mts);
             // Event type id "1" alone gets an extra "others" group added.
