@@ -38,7 +38,7 @@ namespace NortaTor.F.GameStatus.Classes
         public string ServiceBreaks { get; set; }
 
         /// <summary>
-        /// Fallback score used for any numbered inning that is missing.
+        /// Score of the inning being played, used for the first numbered inning that is missing.
         /// </summary>
         [JsonProperty(PropertyName = "inningScore")]
         public Inning InningScore { get; set; }
@@ -55,20 +55,21 @@ namespace NortaTor.F.GameStatus.Classes
         [JsonProperty(PropertyName = "inning4Score")]
         public Inning Inning4Score { get; set; }
 
-        public string Inning1StrAll => GetStrInningAll(Inning1Score);
+        public string Inning1StrAll => GetStrInningAll(Inning1Score, true);
 
-        public string Inning2StrAll => GetStrInningAll(Inning2Score);
+        public string Inning2StrAll => GetStrInningAll(Inning2Score, Inning1Score != null);
 
-        public string Inning3StrAll => GetStrInningAll(Inning3Score);
+        public string Inning3StrAll => GetStrInningAll(Inning3Score, Inning2Score != null);
 
-        public string Inning4StrAll => GetStrInningAll(Inning4Score);
+        public string Inning4StrAll => GetStrInningAll(Inning4Score, Inning3Score != null);
 
         /// <summary>
-        /// Order of use: the numbered inning first, then InningScore, then "Yet to bat".
+        /// Order of use: the numbered inning first, then InningScore for the first missing inning
+        /// (current), then "Yet to bat".
         /// </summary>
-        private string GetStrInningAll(Inning inn)
+        private string GetStrInningAll(Inning inn, bool current)
         {
-            return inn != null ? inn.ToString() : (InningScore != null ? InningScore.ToString() : StrYetToBat);
+            return inn != null ? inn.ToString() : (current && InningScore != null ? InningScore.ToString() : StrYetToBat);
         }
 
         /// <summary>
