@@ -109,6 +109,9 @@ namespace NortaTor.Classes.MarketNavigation {
             // await, execution resumes on the UI context, so Items can be changed there.
             var selEventTypes = SelectedEventTypes(chcmbEventTypes);
             var mts = await Task.Run(() => LoadMarketTypes(selEventTypes));
+            // After a failed client call the list keeps what it held, so the next drop-down tries
+            // again.
+            if (mts == null) return;
             chcmbMarketTypes.Items.Clear();
             foreach (var mt in mts.OrderByDescending(it => it.MarketCount)) {
                 chcmbMarketTypes.Items.Add(mt);
@@ -117,6 +120,7 @@ namespace NortaTor.Classes.MarketNavigation {
 
         public static List<MarketTypeResult> LoadMarketTypes(HashSet<string> selEventTypes) {
             var mts = client.ListMarketTypes(selEventTypes);
+            if (mts == null) return null;
             mts = MarketTypesGrouping.GroupMarketTypes(mts);
             // Event type id "1" alone gets an extra "others" group added.
             if(selEventTypes.Count == 1 && selEventTypes.First() == "1") //selektovan je samo fudbal
