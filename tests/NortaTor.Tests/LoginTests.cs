@@ -91,6 +91,7 @@ namespace NortaTor.Tests
             if (Ui.Run(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard)) App.LogOut();
             Ui.Run(() => App.Main.PnlLogin.ChkRememberUserChecked = true);
             App.LogIn("trader1", "pass1");
+            Ui.WaitUntil(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard, "the Standard view");
             var first = Lay();
             Assert.Equal(ExecutionReportStatus.SUCCESS, F.Data.BfDataSupplier.AsyncClient.PlaceOrder(Market, first)?.Status);
             F.Data.BfDataSupplier.AsyncClient.CancelOrders(Market, new System.Collections.Generic.List<CancelInstruction>());
@@ -118,6 +119,7 @@ namespace NortaTor.Tests
             App.LogIn("trader2", "pass2");
             try
             {
+                Ui.WaitUntil(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard, "the Standard view");
                 Assert.Equal(ExecutionReportStatus.SUCCESS, F.Data.BfDataSupplier.AsyncClient.PlaceOrder(Market, Lay())?.Status);
             }
             finally
