@@ -94,7 +94,7 @@ namespace NortaTor.Tests
             Ui.WaitUntil(() => App.Main.FrmMainPrikaz == FrmMainPrikazEnum.Standard, "the Standard view");
             var first = Lay();
             Assert.Equal(ExecutionReportStatus.SUCCESS, F.Data.BfDataSupplier.AsyncClient.PlaceOrder(Market, first)?.Status);
-            F.Data.BfDataSupplier.AsyncClient.CancelOrders(Market, new System.Collections.Generic.List<CancelInstruction>());
+            CancelAll();
             int orderNumber = F.COR.CustOrdRef.UzmiCORN(first.CustomerOrderRef);
 
             App.LogOut();
@@ -124,7 +124,7 @@ namespace NortaTor.Tests
             }
             finally
             {
-                F.Data.BfDataSupplier.AsyncClient.CancelOrders(Market, new System.Collections.Generic.List<CancelInstruction>());
+                CancelAll();
                 App.LogOut();
             }
         }
@@ -137,6 +137,8 @@ namespace NortaTor.Tests
             OrderType = OrderType.LIMIT, SelectionId = 47972, Side = Side.LAY,
             LimitOrder = new LimitOrder { Price = Kvota.MinKvota, Size = 2, PersistenceType = PersistenceType.LAPSE }
         };
+
+        static void CancelAll() => F.Data.BfDataSupplier.AsyncClient.CancelOrders(Market, new System.Collections.Generic.List<CancelInstruction>());
 
         [Fact]
         public void Exit_AsksFirstThenSavesSettingsAndEndsTheSession()
