@@ -17,6 +17,9 @@ namespace NortaTor.Tests
     /// </summary>
     public class RulesTests
     {
+        // The program's folder is put where App puts it before a rule first reads it, whichever class runs first.
+        static RulesTests() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(App).TypeHandle);
+
         #region Price ladder
 
         [Fact]
